@@ -1,0 +1,26 @@
+using System;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+
+namespace CynoTro.Droid
+{
+    /// <summary>
+    /// Holds one star player card. The click callbacks are accepted but not attached, so taps are
+    /// not reported from this holder.
+    /// </summary>
+    public class StarPlayerViewHolder : RecyclerView.ViewHolder
+    {
+        public TextView PlayerNameTxt { get; set; }
+        public TextView PlayerTeamTxt { get; set; }
+        public ImageView PlayerImage { get; set; }
+
+        public StarPlayerViewHolder(View itemView, Action<RecyclerClickEventArgs> clickListener,
+            Action<RecyclerClickEventArgs> longClickListener) : base(itemView)
+        {
+            PlayerNameTxt = itemView.FindViewById<TextView>(Resource.Id.playername);
+            PlayerTeamTxt = itemView.FindViewById<TextView>(Resource.Id.playerteam);
+            PlayerImage = itemView.FindViewById<ImageView>(Resource.Id.playerImage);
+        }
+    }
+}
