@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using CynoTro.Models;
+using CynoTro.DataBase;
 
 namespace CynoTro
 {
@@ -15,7 +16,7 @@ namespace CynoTro
     /// no refresh is asked for or the device is offline, so the data shown can be older than the
     /// request.
     /// </summary>
-    public class CloudDataStore
+    public class CloudDataStore : IDataStore<Item>
     {
         private readonly HttpClient client;
         private IEnumerable<News> news;
