@@ -12,17 +12,17 @@ namespace FloatingSearchViews.Suggestions
 		/// The last Register argument names the invoker that wraps Java implementations of
 		/// OnBindSuggestionCallback.
 		/// </summary>
-		[Register("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback", "", "FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IOnBindSuggestionCallbackInvoker")]
+		[Register("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback", "", "FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IOnBindSuggestionCallbackInvoker")]
 		public interface IOnBindSuggestionCallback : IJavaObject, System.IDisposable
 		{
 			/// <summary>
 			/// Called for each bound row with its views, the suggestion and its position.
 			/// </summary>
-			[Register("onBindSuggestion", "(Landroid/view/View;Landroid/widget/ImageView;Landroid/widget/TextView;Lcom/pelberen/floatingsearchview/suggestions/model/SearchSuggestion;I)V", "GetOnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_IHandler:FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IOnBindSuggestionCallbackInvoker, FloatingSearchView")]
+			[Register("onBindSuggestion", "(Landroid/view/View;Landroid/widget/ImageView;Landroid/widget/TextView;Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;I)V", "GetOnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_IHandler:FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IOnBindSuggestionCallbackInvoker, FloatingSearchView")]
 			void OnBindSuggestion(View suggestionView, ImageView leftIcon, TextView textView, ISearchSuggestion item, int itemPosition);
 		}
 
-		[Register("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback", DoNotGenerateAcw = true)]
+		[Register("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback", DoNotGenerateAcw = true)]
 		internal class IOnBindSuggestionCallbackInvoker : Java.Lang.Object, IOnBindSuggestionCallback
 		{
 
@@ -44,7 +44,7 @@ namespace FloatingSearchViews.Suggestions
 			private static IntPtr Validate(IntPtr handle)
 			{
 				if (!JNIEnv.IsInstanceOf(handle, java_class_ref))
-					throw new System.InvalidCastException($"Unable to convert instance of type '{JNIEnv.GetClassNameFromInstance(handle)}' to type 'com.pelberen.floatingsearchview.suggestions.SearchSuggestionsAdapter.OnBindSuggestionCallback'.");
+					throw new System.InvalidCastException($"Unable to convert instance of type '{JNIEnv.GetClassNameFromInstance(handle)}' to type 'com.arlib.floatingsearchview.suggestions.SearchSuggestionsAdapter.OnBindSuggestionCallback'.");
 				return handle;
 			}
 
@@ -67,7 +67,7 @@ namespace FloatingSearchViews.Suggestions
 			public unsafe void OnBindSuggestion(View suggestionView, ImageView leftIcon, TextView textView, ISearchSuggestion item, int itemPosition)
 			{
 				if (id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I == IntPtr.Zero)
-					id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I = JNIEnv.GetMethodID(class_ref, "onBindSuggestion", "(Landroid/view/View;Landroid/widget/ImageView;Landroid/widget/TextView;Lcom/pelberen/floatingsearchview/suggestions/model/SearchSuggestion;I)V");
+					id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I = JNIEnv.GetMethodID(class_ref, "onBindSuggestion", "(Landroid/view/View;Landroid/widget/ImageView;Landroid/widget/TextView;Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;I)V");
 				// Five slots in signature order: row view, left icon, text view, suggestion,
 				// position.
 				JValue* __args = stackalloc JValue[5];
@@ -114,7 +114,7 @@ namespace FloatingSearchViews.Suggestions
 			/// <summary>
 			/// Resolved once per type. It is used only by Validate.
 			/// </summary>
-			private static IntPtr java_class_ref = JNIEnv.FindClass("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback");
+			private static IntPtr java_class_ref = JNIEnv.FindClass("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback");
 			protected override IntPtr ThresholdClass
 			{
 				get { return this.class_ref; }

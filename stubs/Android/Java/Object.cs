@@ -36,11 +36,26 @@ namespace Java.Lang
         /// <summary>The object a handle stands for, or null.</summary>
         public static object Peek(IntPtr handle) => handle != IntPtr.Zero && table.TryGetValue(handle, out var target) ? target : null;
 
+        /// <summary>
+        /// Binds this peer to its Java object. A handle made for the peer's own Java class (a listener
+        /// implementor, StartCreateInstance's empty entry) becomes the peer itself; a handle of a Java-side
+        /// object (a library class replaced in stubs/) keeps that object and gets this peer beside it.
+        /// </summary>
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
             Handle = value;
-            if (value != IntPtr.Zero && !(table.TryGetValue(value, out var target) && target is Object))
+            if (value == IntPtr.Zero)
+                return;
+            if (table.TryGetValue(value, out var target) && target == null)
+                table[value] = this;
+            else if (!(target is Object))
                 peers[value] = this;
+        }
+
+        /// <summary>Drops a handle JNIEnv made for one call (a Java string or list).</summary>
+        internal static void Forget(IntPtr handle)
+        {
+            table.TryRemove(handle, out _);
         }
 
         static readonly ConcurrentDictionary<IntPtr, Object> peers = new ConcurrentDictionary<IntPtr, Object>();
@@ -57,12 +72,19 @@ namespace Java.Lang
 
         public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class => GetObject<T>(handle, transfer);
 
-        public virtual IntPtr ThresholdClass => IntPtr.Zero;
-        public virtual Type ThresholdType => GetType();
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual Type ThresholdType => GetType();
 
+        /// <summary>Releases the peer: its handle no longer finds it.</summary>
         public void Dispose()
         {
             Dispose(true);
+            if (Handle == IntPtr.Zero)
+                return;
+            peers.TryRemove(Handle, out _);
+            if (Peek(Handle) == this)
+                table.TryRemove(Handle, out _);
+            Handle = IntPtr.Zero;
         }
 
         protected virtual void Dispose(bool disposing)

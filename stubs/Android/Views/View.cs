@@ -90,7 +90,7 @@ namespace Android.Views
 
 namespace Android.Util
 {
-    public interface IAttributeSet
+    public interface IAttributeSet : IJavaObject
     {
     }
 }
