@@ -209,6 +209,38 @@ namespace FloatingSearchViews {
 				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "hideProgress", "()V"));
 		}
 
+		static Delegate cb_clearFocus;
+#pragma warning disable 0169
+		static Delegate GetClearFocusHandler ()
+		{
+			if (cb_clearFocus == null)
+				cb_clearFocus = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_ClearFocus);
+			return cb_clearFocus;
+		}
+
+		static void n_ClearFocus (IntPtr jnienv, IntPtr native__this)
+		{
+			FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.ClearFocus ();
+		}
+#pragma warning restore 0169
+
+		static IntPtr id_clearFocus;
+		/// <summary>
+		/// Clearing the view's focus takes it from the search box, so the bar's focus listener hears of it.
+		/// </summary>
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='clearFocus' and count(parameter)=0]"
+		[Register ("clearFocus", "()V", "GetClearFocusHandler")]
+		public override void ClearFocus ()
+		{
+			if (id_clearFocus == IntPtr.Zero)
+				id_clearFocus = JNIEnv.GetMethodID (class_ref, "clearFocus", "()V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod  (Handle, id_clearFocus);
+			else
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "clearFocus", "()V"));
+		}
+
 		/// <summary>
 		/// The implementors behind the events, held weakly; the Java side's reference keeps each alive.
 		/// </summary>

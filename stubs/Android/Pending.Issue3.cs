@@ -37,6 +37,11 @@ namespace Android.Views
     public interface IMenuItem : IJavaObject
     {
     }
+
+    public partial class View
+    {
+        public virtual void ClearFocus() { }
+    }
 }
 
 namespace Android.Widget
