@@ -42,6 +42,7 @@ namespace CynoTro
                 NewsD.Clear();
 
                 var NewsDs = await DataStore.GetNewsDetailAsync(true, "1");
+                NewsD.Add(Newtonsoft.Json.JsonConvert.DeserializeObject<NewsDetail>(NewsDs));
 
             }
             catch (Exception ex)
