@@ -86,7 +86,7 @@ namespace CynoTro.Droid
             itemHolder.stadium.Text = item.Stadium;
 			itemHolder.team1.Text = item.Team1Name;
 			itemHolder.team2.Text = item.Team2Name;
-			itemHolder.getd = dtmlocal;
+			itemHolder.getd = dt;
 
 
 

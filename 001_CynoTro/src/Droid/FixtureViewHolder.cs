@@ -99,8 +99,8 @@ namespace CynoTro.Droid
                         // removed and inserted at the same index so the adapter rebinds that row.
                         // Errors here are ignored so the bell state already shown stays.
                         new SetAlarmActivity().Refresher_Refresh(null, null);
-                        FixtureFragment.ViewModel.Fixtures.RemoveAt((int)(sender as FloatingActionButton).Tag);
-                        FixtureFragment.ViewModel.Fixtures.Insert((int)(sender as FloatingActionButton).Tag, item);
+                        fixVM.Fixtures.RemoveAt((int)(sender as FloatingActionButton).Tag);
+                        fixVM.Fixtures.Insert((int)(sender as FloatingActionButton).Tag, item);
                     }
                     catch (System.Exception ex)
                     {
@@ -140,8 +140,8 @@ namespace CynoTro.Droid
                     try
                     {
                         new MyAlarms().Refresher_Refresh(null, null);
-                        FixtureFragment.ViewModel.Fixtures.RemoveAt((int)(sender as FloatingActionButton).Tag);
-                        FixtureFragment.ViewModel.Fixtures.Insert((int)(sender as FloatingActionButton).Tag, item);
+                        fixVM.Fixtures.RemoveAt((int)(sender as FloatingActionButton).Tag);
+                        fixVM.Fixtures.Insert((int)(sender as FloatingActionButton).Tag, item);
                     }
                     catch (System.Exception ex)
                     {

@@ -55,7 +55,7 @@ namespace CynoTro.Droid
             recyclerView.AddOnScrollListener(new RecyclerScroll());
             adapter.NotifyDataSetChanged();
             refresher = view.FindViewById<SwipeRefreshLayout>(Resource.Id.refresher);
-            refresher.SetColorSchemeColors(new[] { Resource.Id.red_color });
+            refresher.SetColorSchemeResources(new[] { Resource.Color.red_color });
             progress = view.FindViewById<ProgressBar>(Resource.Id.progressbar);
             progress.Visibility = ViewStates.Gone;
             return view;
