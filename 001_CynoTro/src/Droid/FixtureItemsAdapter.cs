@@ -69,6 +69,7 @@ namespace CynoTro.Droid
 
             itemHolder.dateTxt.Text = item.FixtureDate;
             itemHolder.timeTxt.Text = item.FixtureTime;
+            itemHolder.dayTxt.Text = item.FixtureDay;
 
 			DateTime dtmnow = DateTime.Now.ToLocalTime();
 			DateTime dt = DateTime.Now.ToLocalTime();

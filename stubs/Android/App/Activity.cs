@@ -9,10 +9,25 @@ using Android.Widget;
 
 namespace Android.App
 {
+    /// <summary>The app's process-wide context; the device makes the app's [Application] class, if it has one, when
+    /// the app is installed, and calls its OnCreate before any activity starts.</summary>
     public class Application : ContextWrapper
     {
+        public Application() { }
+        protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
         /// <summary>The app's context, the one every screen and receiver shares.</summary>
-        public static Context Context { get; } = new Application();
+        public static Context Context => Device.Application;
+
+        public virtual void OnCreate() { }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ApplicationAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Icon { get; set; }
+        public string Theme { get; set; }
     }
 
     public partial class Activity : ContextWrapper
@@ -26,7 +41,15 @@ namespace Android.App
         }
 
         public Intent Intent { get; set; }
-        public string Title { get; set; }
+        string title;
+
+        public string Title
+        {
+            get => title;
+            set { title = value; OnTitleChanged(value); }
+        }
+
+        protected virtual void OnTitleChanged(string title) { }
         public bool IsFinishing { get; internal set; }
         public Application Application => (Application)Android.App.Application.Context;
         public LayoutInflater LayoutInflater => new LayoutInflater(this);

@@ -8,6 +8,9 @@ namespace Android.Content
 {
     public abstract partial class Context
     {
+        protected Context() { }
+        protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
         public const string AlarmService = "alarm";
         public const string NotificationService = "notification";
         public const string TelephonyService = "phone";
@@ -28,6 +31,8 @@ namespace Android.Content
 
     public class ContextWrapper : Context
     {
+        public ContextWrapper() { }
+        protected ContextWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
     public enum FileCreationMode

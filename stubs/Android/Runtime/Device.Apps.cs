@@ -24,13 +24,24 @@ namespace Android.Runtime
 
         public static Resources Resources => resources ?? (resources = new Resources(App));
 
-        /// <summary>Installs the app: its resources and activities are the ones the device uses.</summary>
+        /// <summary>The app's Application object (Application.Context).</summary>
+        public static Application Application { get; private set; } = new Application();
+
+        /// <summary>Installs the app and starts its process: its resources and activities are the ones the device
+        /// uses, and its [Application] class, if any, is made and told OnCreate.</summary>
         public static void Install(Assembly app)
         {
             if (App == app)
                 return;
             App = app;
             resources = new Resources(app);
+            Directory.CreateDirectory(DataDir);
+            var type = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ApplicationAttribute>() != null && typeof(Application).IsAssignableFrom(t));
+            if (type == null)
+                return;
+            var ctor = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(IntPtr), typeof(JniHandleOwnership) }, null);
+            Application = (Application)(ctor != null ? ctor.Invoke(new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }) : Activator.CreateInstance(type));
+            Run(() => Application.OnCreate());
         }
 
         /// <summary>The app's data folder, also its home (SQLite files go to its Documents folder, preferences to
@@ -112,6 +123,7 @@ namespace Android.Runtime
             if (App == null)
                 Install(fragment.GetType().Assembly);
             var host = (FragmentHost)Start(typeof(FragmentHost));
+            host.Title = fragment.GetType().Name;
             Run(() => host.SupportFragmentManager.BeginTransaction().Add(FragmentHost.ContainerId, fragment).CommitNow());
             Idle();
             return fragment;

@@ -198,6 +198,12 @@ namespace Android.Support.V7.App
             if (toolbar != null && toolbar.Title == null)
                 toolbar.Title = Title;
         }
+
+        protected override void OnTitleChanged(string title)
+        {
+            if (SupportActionBar != null)
+                SupportActionBar.Title = title;
+        }
     }
 }
 

@@ -24,15 +24,19 @@ namespace CynoTro.Droid.Helpers
 
         static readonly ConditionalWeakTable<ObservableCollection<T>, Source> sources = new ConditionalWeakTable<ObservableCollection<T>, Source>();
 
+        readonly ObservableCollection<T> shown;
         readonly Source source;
         readonly List<T> all;
+        readonly List<T> seen;
 
         protected ListFilter(ObservableCollection<T> shown)
         {
+            this.shown = shown;
             source = sources.GetValue(shown, s => new Source());
             if (source.Shown == null || !shown.SequenceEqual(source.Shown))
                 source.All = shown.ToList();
             all = source.All;
+            seen = shown.ToList();
         }
 
         /// <summary>Whether an item matches a free-text query (trimmed, not empty).</summary>
@@ -48,21 +52,32 @@ namespace CynoTro.Droid.Helpers
         protected static bool Has(string field, string query) =>
             field != null && field.ToUpperInvariant().Contains(query.ToUpperInvariant());
 
-        protected override FilterResults PerformFiltering(Java.Lang.ICharSequence constraint)
+        JavaList<T> Match(IEnumerable<T> items, Java.Lang.ICharSequence constraint)
         {
             var query = constraint?.ToString().Trim() ?? "";
-            IEnumerable<T> found = all;
             if (query.StartsWith("id="))
-                found = all.Where(item => item != null && IdOf(item) == query.Substring(3).Trim());
+                items = items.Where(item => item != null && IdOf(item) == query.Substring(3).Trim());
             else if (query.Length > 0)
-                found = all.Where(item => item != null && Matches(item, query));
-            var list = new JavaList<T>(found);
+                items = items.Where(item => item != null && Matches(item, query));
+            return new JavaList<T>(items);
+        }
+
+        protected override FilterResults PerformFiltering(Java.Lang.ICharSequence constraint)
+        {
+            var list = Match(all, constraint);
             return new FilterResults { Values = list, Count = list.Count };
         }
 
         protected override void PublishResults(Java.Lang.ICharSequence constraint, FilterResults results)
         {
-            var list = results.Values as JavaList<T> ?? new JavaList<T>();
+            var list = results.Values as JavaList<T>;
+            // A load that refilled the list while the query was matched makes the result stale: the query
+            // is matched again against what the list holds now.
+            if (list == null || !(shown.SequenceEqual(seen) || (source.Shown != null && shown.SequenceEqual(source.Shown))))
+            {
+                source.All = shown.ToList();
+                list = Match(source.All, constraint);
+            }
             source.Shown = list.ToList();
             Publish(list);
         }
