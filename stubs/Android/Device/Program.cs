@@ -91,16 +91,11 @@ static class Program
         try
         {
             action();
-            if (Device.LastCrash != null)
-            {
-                Console.WriteLine("!! the app stopped: " + Device.LastCrash.GetBaseException().Message);
-                return false;
-            }
             return true;
         }
         catch (Exception e)
         {
-            Console.WriteLine("!! " + (e.GetBaseException() is var b && b is ArgumentException || b is InvalidOperationException ? b.Message : b.ToString()));
+            Console.WriteLine("!! " + (e is ArgumentException || e is InvalidOperationException ? e.Message + (e.InnerException != null ? "\n" + e.InnerException : "") : e.ToString()));
             return false;
         }
     }

@@ -13,8 +13,7 @@ namespace Android.Runtime
         static int pending;
         static TimeSpan clockOffset;
 
-        /// <summary>What the main thread's last message threw, if anything (an app crash on a phone).</summary>
-        public static Exception LastCrash { get; private set; }
+        static Exception crash;
 
         static Device()
         {
@@ -44,7 +43,7 @@ namespace Android.Runtime
                 }
                 catch (Exception e)
                 {
-                    LastCrash = e;
+                    crash = e;
                     Console.Error.WriteLine("FATAL EXCEPTION: main: " + e);
                 }
                 finally
@@ -91,8 +90,23 @@ namespace Android.Runtime
         public static void BeginWork() => Interlocked.Increment(ref pending);
         public static void EndWork() => Interlocked.Decrement(ref pending);
 
-        /// <summary>Waits until the main thread has nothing queued and the app nothing in flight (false on timeout).</summary>
+        /// <summary>Waits until the main thread has nothing queued and the app nothing in flight (false on timeout).
+        /// What a message on the main thread threw meanwhile (the app stopping, on a phone) is thrown here.</summary>
         public static bool Idle(int timeoutMs = 30000)
+        {
+            try
+            {
+                return WaitIdle(timeoutMs);
+            }
+            finally
+            {
+                var stopped = Interlocked.Exchange(ref crash, null);
+                if (stopped != null)
+                    throw new InvalidOperationException("The app stopped: " + stopped.Message, stopped);
+            }
+        }
+
+        static bool WaitIdle(int timeoutMs)
         {
             if (IsMainThread)
                 throw new InvalidOperationException("Idle waits for the main thread; call it from another thread.");
