@@ -12,6 +12,8 @@ using Android.Widget;
 
 namespace Android.Support.V7.Widget
 {
+    using View = Android.Views.View;
+
     public class RecyclerView : ViewGroup
     {
         readonly List<ViewHolder> holders = new List<ViewHolder>();
@@ -89,6 +91,9 @@ namespace Android.Support.V7.Widget
         {
             internal readonly List<RecyclerView> Observers = new List<RecyclerView>();
 
+            protected Adapter() { }
+            protected Adapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
             public abstract int ItemCount { get; }
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
@@ -103,6 +108,7 @@ namespace Android.Support.V7.Widget
         public abstract class ViewHolder : Java.Lang.Object
         {
             protected ViewHolder(View itemView) { ItemView = itemView; }
+            protected ViewHolder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
             public View ItemView { get; }
             public int AdapterPosition { get; internal set; } = -1;

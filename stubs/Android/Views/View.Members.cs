@@ -49,6 +49,12 @@ namespace Android.Views
         }
     }
 
+    /// <summary>An item of an options menu, the drawer or a toolbar.</summary>
+    public partial interface IMenuItem : Android.Runtime.IJavaObject
+    {
+        int ItemId { get; }
+    }
+
     public enum Keycode
     {
         Back = 4,
