@@ -69,6 +69,7 @@ namespace CynoTro.Droid
 
             itemHolder.dateTxt.Text = item.FixtureDate;
             itemHolder.timeTxt.Text = item.FixtureTime;
+            itemHolder.dayTxt.Text = item.FixtureDay;
 
 			DateTime dtmnow = DateTime.Now.ToLocalTime();
 			DateTime dt = DateTime.Now.ToLocalTime();
@@ -86,7 +87,7 @@ namespace CynoTro.Droid
             itemHolder.stadium.Text = item.Stadium;
 			itemHolder.team1.Text = item.Team1Name;
 			itemHolder.team2.Text = item.Team2Name;
-			itemHolder.getd = dtmlocal;
+			itemHolder.getd = dt;
 
 
 

@@ -1,10 +1,8 @@
-// Stand-in of the Android system: java.lang.String and CharSequence.
-// Minimal declaration for the binding; issue 3's stand-in brings the full one in this file.
-using Android.Runtime;
-
+// Stand-in of the Android system: java.lang.CharSequence and java.lang.String as Xamarin binds them. Java strings
+// are .NET strings here; a Java.Lang.String only holds one.
 namespace Java.Lang
 {
-    public interface ICharSequence : IJavaObject
+    public partial interface ICharSequence : Android.Runtime.IJavaObject
     {
     }
 
@@ -12,7 +10,7 @@ namespace Java.Lang
     {
         readonly string value;
 
-        public String(string value) { this.value = value; }
+        public String(string value) { this.value = value ?? ""; }
 
         public override string ToString() => value;
     }
