@@ -168,7 +168,7 @@ namespace Android.Support.V7.Widget
         public void SetCardBackgroundColor(int color) => CardBackgroundColor = color;
     }
 
-    public class Toolbar : ViewGroup
+    public partial class Toolbar : ViewGroup
     {
         public Toolbar(Context context) : base(context) { }
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -203,6 +203,8 @@ namespace Android.Support.V7.App
             SupportActionBar = toolbar == null ? null : new ActionBar(toolbar);
             if (toolbar != null && toolbar.Title == null)
                 toolbar.Title = Title;
+            if (toolbar != null)
+                Device.Post(() => toolbar.ShowOptionsMenu(this));
         }
 
         protected override void OnTitleChanged(string title)
