@@ -76,8 +76,23 @@ namespace Android.App
         internal void PerformStop() => OnStop();
         internal void PerformDestroy() => OnDestroy();
 
-        /// <summary>A key press; the device calls OnBackPressed for a Back that this leaves unconsumed.</summary>
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
+        /// <summary>A key press. As Android's, Back is tracked here and its release (OnKeyUp) goes back, so an override
+        /// that neither calls this nor goes back itself keeps the activity.</summary>
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        {
+            if (keyCode != Keycode.Back)
+                return false;
+            e.StartTracking();
+            return true;
+        }
+
+        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e)
+        {
+            if (keyCode != Keycode.Back || !e.IsTracking)
+                return false;
+            OnBackPressed();
+            return true;
+        }
 
         public virtual void OnBackPressed() => Finish();
 

@@ -5,12 +5,17 @@
 //   Device [--app CynoTro] [--data DIR] [ActivityClass | --host FragmentClass]
 //
 // Commands: tap ID [ROW] | longtap ID [ROW] | type ID TEXT | submit ID | back | swipe ID PAGE | pull ID
-//           | clock +N(m|h|d) | start ActivityClass | host FragmentClass | screen | quit
+//           | clock +N(m|h|d) | start ActivityClass | host FragmentClass | drawer | tab ID N | screen | quit
 // ID is the name of a view's android:id; ROW a row of the list on the screen (tap "" 2 taps the row itself).
+// drawer taps the toolbar's navigation button; a menu item (toolbar or open drawer) is tapped by its id.
+// The floating search bar (its Java side is the widget library's, reached here): tap ID (the bar), type ID TEXT,
+// tap ID ROW (a suggestion), clear ID (its clear button), leave ID (the user leaves the bar).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Android.Runtime;
+using Bar = com.arlib.floatingsearchview.FloatingSearchView;
 
 static class Program
 {
@@ -28,6 +33,7 @@ static class Program
                 default: start = args[i]; break;
             }
         }
+        Device.Describer = view => Bar.Of(view) is Bar bar ? Describe(bar) : null;
         var app = appName.EndsWith(".dll") ? Assembly.LoadFrom(appName) : Assembly.Load(appName);
         Device.Install(app);
         if (!Try(() => { if (host != null) Host(app, host); else if (start != null) Device.Start(start); else Device.Launch(app); }))
@@ -51,6 +57,12 @@ static class Program
     {
         string Arg(int i) => w.Length > i ? w[i].Trim('"') : throw new ArgumentException("missing argument");
         int Row(int i) => w.Length > i ? int.Parse(w[i]) : -1;
+        var bar = w.Length > 1 ? SearchBar(Arg(1)) : null;
+        if (bar != null)
+        {
+            Touch(bar, w[0], w.Length > 2 ? w[2] : "");
+            return;
+        }
         switch (w[0])
         {
             case "tap": Device.Tap(Arg(1), Row(2)); break;
@@ -63,10 +75,38 @@ static class Program
             case "clock": Device.Wait(Span(Arg(1))); break;
             case "start": Device.Start(Arg(1)); break;
             case "host": Host(app, Arg(1)); break;
+            case "drawer": Device.Drawer(); break;
+            case "tab": Device.Tab(Arg(1), int.Parse(Arg(2))); break;
             case "screen": break;
             default: throw new ArgumentException("unknown command " + w[0]);
         }
     }
+
+    /// <summary>The search bar's Java side when the view named is a search bar, else null.</summary>
+    static Bar SearchBar(string id)
+    {
+        try { return Bar.Of(Device.Find(id)); }
+        catch (ArgumentException) { return null; }
+    }
+
+    /// <summary>A user's touch on the search bar, on the main thread, then the wait until the app has handled it.</summary>
+    static void Touch(Bar bar, string verb, string text)
+    {
+        switch (verb)
+        {
+            case "tap": Device.Run(() => { if (text == "") bar.UserTapsBar(); else bar.UserTapsSuggestion(int.Parse(text)); }); break;
+            case "type": Device.Run(() => bar.UserTypes(text)); break;
+            case "clear": Device.Run(bar.UserTapsClear); break;
+            case "leave": Device.Run(bar.UserLeaves); break;
+            default: throw new ArgumentException(verb + " does not reach the search bar");
+        }
+        Device.Idle();
+    }
+
+    /// <summary>The bar's query, title, focus and spinner, then its suggestion rows (with the left icon's name).</summary>
+    static IEnumerable<string> Describe(Bar bar) =>
+        new[] { "query \"" + bar.Query + "\" title \"" + bar.Title + "\"" + (bar.Focused ? " focused" : "") + (bar.ProgressShown ? " progress" : "") }
+            .Concat(bar.Rows.Select((row, i) => "[" + i + "] " + (row.LeftIcon.ImageResource != 0 ? "[" + Device.Resources.NameOf(row.LeftIcon.ImageResource).name + "] " : "") + row.Body.Text));
 
     /// <summary>"+90m", "2h", "+1d" (minutes when no unit).</summary>
     static TimeSpan Span(string text)

@@ -108,8 +108,8 @@ namespace Android.Runtime
 
         public static void Swipe(string id, int page) => Act(Find(id), v => ((ViewPager)v).SetCurrentItem(page, true));
 
-        /// <summary>The Back key: cancels the newest dialog, else goes to the top activity (OnKeyDown, then
-        /// OnBackPressed when the key is left unconsumed).</summary>
+        /// <summary>The Back key: cancels the newest dialog, else goes to the top activity (OnKeyDown, then OnKeyUp,
+        /// which goes back when the press was tracked).</summary>
         public static void Back()
         {
             Run(() =>
@@ -122,8 +122,12 @@ namespace Android.Runtime
                     return;
                 }
                 var top = Top ?? throw new InvalidOperationException("No activity on the screen.");
-                if (!top.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back)))
-                    top.OnBackPressed();
+                var down = new KeyEvent(KeyEventActions.Down, Keycode.Back);
+                top.OnKeyDown(Keycode.Back, down);
+                var up = new KeyEvent(KeyEventActions.Up, Keycode.Back);
+                if (down.IsTracking)
+                    up.StartTracking();
+                top.OnKeyUp(Keycode.Back, up);
             });
             Idle();
         }
@@ -170,6 +174,8 @@ namespace Android.Runtime
             if (line != null)
                 text.Append(' ', depth * 2).AppendLine(line);
             var inner = line != null ? depth + 1 : depth;
+            foreach (var extra in Describer?.Invoke(view) ?? Enumerable.Empty<string>())
+                text.Append(' ', inner * 2).AppendLine(extra);
             if (view is RecyclerView list)
                 for (int i = 0; i < list.Rows.Count; i++)
                 {

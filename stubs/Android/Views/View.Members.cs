@@ -78,6 +78,10 @@ namespace Android.Views
 
         public KeyEventActions Action { get; }
         public Keycode KeyCode { get; }
+        public bool IsTracking { get; private set; }
+
+        /// <summary>Asks for the key's release to be delivered as part of this press (Back goes back on release).</summary>
+        public void StartTracking() => IsTracking = true;
     }
 
     /// <summary>Android.Runtime.GeneratedEnumAttribute seen from Android.Views, so an override that marks its
