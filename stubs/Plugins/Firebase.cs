@@ -48,4 +48,8 @@ namespace Android.Gms.Common
 
 namespace Android.Gms.Common.Apis
 {
+    /// <summary>Holds the namespace GalleryFragment imports.</summary>
+    static class Namespace
+    {
+    }
 }

@@ -80,7 +80,7 @@ namespace CynoTro.Droid
 
 
             refresher = view.FindViewById<SwipeRefreshLayout>(Resource.Id.swiperefresher);
-            refresher.SetColorSchemeColors(Resource.Color.colorAccent);
+            refresher.SetColorSchemeResources(Resource.Color.colorAccent);
 
             progress = view.FindViewById<ProgressBar>(Resource.Id.pbProgressBar);
             progress.Visibility = ViewStates.Gone;

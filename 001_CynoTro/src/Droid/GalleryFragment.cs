@@ -59,7 +59,7 @@ namespace CynoTro.Droid
             recyclerView.SetAdapter(adapter = new GalItemsAdapter(Activity, ViewModel));
             recyclerView.AddOnScrollListener(new RecyclerScroll());
             refresher = view.FindViewById<SwipeRefreshLayout>(Resource.Id.refresher);
-            refresher.SetColorSchemeColors(new[] { Resource.Id.red_color });
+            refresher.SetColorSchemeResources(new[] { Resource.Color.red_color });
             progress = view.FindViewById<ProgressBar>(Resource.Id.progressbar);
             progress.Visibility = ViewStates.Gone;
             return view;

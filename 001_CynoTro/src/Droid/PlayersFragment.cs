@@ -54,7 +54,7 @@ namespace CynoTro.Droid
             recyclerView.AddOnScrollListener(new RecyclerScroll());
 
             refresher = view.FindViewById<SwipeRefreshLayout>(Resource.Id.newsRefresher);
-            refresher.SetColorSchemeColors(Resource.Color.colorAccent);
+            refresher.SetColorSchemeResources(Resource.Color.colorAccent);
 
             progress = view.FindViewById<ProgressBar>(Resource.Id.progressBar);
             progress.Visibility = ViewStates.Gone;

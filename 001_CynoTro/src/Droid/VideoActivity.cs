@@ -22,6 +22,8 @@ namespace CynoTro.Droid
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.VideoHost);
+            viewpager = FindViewById<ViewPager>(Resource.Id.pager);
+            viewpager.Adapter = sadapter = new VideoAdapter(this, SupportFragmentManager);
         }
     }
     /// <summary>

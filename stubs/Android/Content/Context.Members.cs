@@ -107,5 +107,6 @@ namespace Android.Content.PM
         Unspecified = -1,
         Landscape = 0,
         Portrait = 1,
+        FullUser = 13,
     }
 }
