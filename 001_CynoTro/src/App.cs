@@ -46,8 +46,7 @@ namespace CynoTro
             BackendUrl = initialurl;
             try
             {
-                // Both branches build the same objects, except that the gallery view model is made
-                // only offline or on error, since GalYes is set to 0 just above the check.
+                // Both branches build the same objects.
                 if (isInternetConnected())
                 {
                     primary = new PrimaryInfo();
@@ -60,12 +59,8 @@ namespace CynoTro
                     primary.GalURL = @"https://worldcupapp.example/app/insGallery";
 
                     newsdata = new ItemsViewModel();
-                    // GalYes was just set to 0, so on this path galdata is never created and stays
-                    // null.
-                    if (primary.GalYes == 1)
-                    {
-                        galdata = new GalleryViewModel();
-                    }
+                    // Made whatever GalYes says: the gallery cannot open without it.
+                    galdata = new GalleryViewModel();
                     venudata = new StadiumViewModel();
                     fixdata = new FixtureViewModel("", "", "", false);
                     fixdata1 = new FixtureViewModel("", "", "", false);
