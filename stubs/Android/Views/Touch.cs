@@ -22,11 +22,3 @@ namespace Android.Views
     {
     }
 }
-
-namespace Android.Animation
-{
-    /// <summary>Holds the namespace PredictFragmentG16 imports.</summary>
-    static class Namespace
-    {
-    }
-}
