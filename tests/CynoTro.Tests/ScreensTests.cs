@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Android.Graphics;
 using Android.Runtime;
@@ -12,11 +13,19 @@ namespace CynoTro.Tests
 {
     /// <summary>
     /// The screens nothing on the dashboard opens, each from its own start with the backend replacement running:
-    /// a fragment from its NewInstance in the device's fragment host, an activity by name.
+    /// a fragment from its NewInstance in the device's fragment host, an activity by name. Each test has a backend
+    /// of its own on the shipped data, since other tests post news to the shared one and delete some.
     /// </summary>
-    public class ScreensTests
+    public class ScreensTests : IDisposable
     {
         readonly Backend.BackendServer server = TestApp.Server;
+        readonly Backend.BackendServer own = TestApp.StartBackend();
+
+        public void Dispose()
+        {
+            own.Dispose();
+            TestApp.Use(server);
+        }
 
         static string Image(string id, int row = -1) => ((ImageView)Device.Find(id, row)).ImageSource;
 
