@@ -230,7 +230,7 @@ namespace CynoTro.Droid
                 passwordemptytxt.Visibility = ViewStates.Gone;
             };
 
-            if (emailtxt != "" && passtxt != "")
+            if (!string.IsNullOrEmpty(emailtxt) && !string.IsNullOrEmpty(passtxt))
             {
                 islogin = false;
                 Dictionary<string, string> postData = new Dictionary<string, string>();

@@ -5,8 +5,9 @@
 //   Device [--app CynoTro] [--data DIR] [ActivityClass | --host FragmentClass]
 //
 // Commands: tap ID [ROW] | longtap ID [ROW] | type ID TEXT | submit ID | back | swipe ID PAGE | pull ID
-//           | clock +N(m|h|d) | start ActivityClass | host FragmentClass | screen | quit
-// ID is the name of a view's android:id; ROW a row of the list on the screen (tap "" 2 taps the row itself).
+//           | clock +N(m|h|d) | start ActivityClass | host FragmentClass | link ID TEXT | screen | quit
+// ID is the name of a view's android:id; ROW a row of the list on the screen (tap "" 2 taps the row itself);
+// link taps the link with that text on the page a web view shows.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -63,6 +64,7 @@ static class Program
             case "clock": Device.Wait(Span(Arg(1))); break;
             case "start": Device.Start(Arg(1)); break;
             case "host": Host(app, Arg(1)); break;
+            case "link": Device.TapLink(Arg(1), w.Length > 2 ? w[2] : ""); break;
             case "screen": break;
             default: throw new ArgumentException("unknown command " + w[0]);
         }

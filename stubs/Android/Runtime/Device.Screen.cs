@@ -204,6 +204,7 @@ namespace Android.Runtime
                 case ViewPager pager: state = "page " + pager.CurrentItem; break;
                 case DatePicker date: state = date.DateTime.ToString("yyyy-MM-dd"); break;
                 case TimePicker time: state = time.Hour.ToString("00") + ":" + time.Minute.ToString("00"); break;
+                case Webkit.WebView web: state = web.Url == null ? null : "<" + web.Url + "> \"" + web.Title + "\"" + (web.Links.Count > 0 ? " links: " + string.Join(", ", web.Links.Select(l => l.Key)) : ""); break;
             }
             if (id == null && state == null && !(view is ProgressBar))
                 return null;
