@@ -4,7 +4,7 @@ using Android.Runtime;
 
 namespace Android.Animation
 {
-    /// <summary>Holds the namespace the binding imports.</summary>
+    /// <summary>Holds the namespace the binding (and PredictFragmentG16) imports.</summary>
     static class Namespace
     {
     }

@@ -5,8 +5,9 @@
 //   Device [--app CynoTro] [--data DIR] [ActivityClass | --host FragmentClass]
 //
 // Commands: tap ID [ROW] | longtap ID [ROW] | type ID TEXT | submit ID | back | swipe ID PAGE | pull ID
-//           | clock +N(m|h|d) | start ActivityClass | host FragmentClass | drawer | tab ID N | screen | quit
-// ID is the name of a view's android:id; ROW a row of the list on the screen (tap "" 2 taps the row itself).
+//           | clock +N(m|h|d) | start ActivityClass | host FragmentClass | link ID TEXT | drawer | tab ID N | screen | quit
+// ID is the name of a view's android:id; ROW a row of the list on the screen (tap "" 2 taps the row itself);
+// link taps the link with that text on the page a web view shows.
 // drawer taps the toolbar's navigation button; a menu item (toolbar or open drawer) is tapped by its id.
 // The floating search bar (its Java side is the widget library's, reached here): tap ID (the bar), type ID TEXT,
 // tap ID ROW (a suggestion), clear ID (its clear button), leave ID (the user leaves the bar).
@@ -75,6 +76,7 @@ static class Program
             case "clock": Device.Wait(Span(Arg(1))); break;
             case "start": Device.Start(Arg(1)); break;
             case "host": Host(app, Arg(1)); break;
+            case "link": Device.TapLink(Arg(1), w.Length > 2 ? w[2] : ""); break;
             case "drawer": Device.Drawer(); break;
             case "tab": Device.Tab(Arg(1), int.Parse(Arg(2))); break;
             case "screen": break;
