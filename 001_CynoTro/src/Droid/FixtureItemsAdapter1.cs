@@ -425,8 +425,8 @@ namespace CynoTro.Droid
 
         /// <summary>
         /// Opens the database file in the personal folder. CreateTable only creates the table if it
-        /// is missing, so repeated calls keep earlier rows. The row written is the matchPredict
-        /// passed in.
+        /// is missing, so repeated calls keep earlier rows. The row written is a UserMatchPredict
+        /// holding the match id.
         /// </summary>
         public void savePredictMatch(MatchPredict matchPredict)
         {
@@ -435,7 +435,7 @@ namespace CynoTro.Droid
             db.CreateTable<UserMatchPredict>();
             UserMatchPredict userMatch = new UserMatchPredict();
             userMatch.matchid = matchPredict.MatchId;
-            db.Insert(matchPredict);
+            db.Insert(userMatch);
         }
 		/// <summary>
 		/// Click handlers are attached once for each holder, not on every bind. They read the row's

@@ -10,5 +10,11 @@ namespace CynoTro.Droid
     public class PredictActivity : BaseActivity
     {
         protected override int LayoutResource => Resource.Layout.activity_predict;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SupportFragmentManager.BeginTransaction().Add(Resource.Id.predict_container, PredictFragment.NewInstance()).Commit();
+        }
     }
 }

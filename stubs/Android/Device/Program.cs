@@ -6,7 +6,8 @@
 //
 // Commands: tap ID [ROW] | longtap ID [ROW] | type ID TEXT | submit ID | back | swipe ID PAGE | pull ID
 //           | clock +N(m|h|d) | start ActivityClass | host FragmentClass | link ID TEXT | drawer | tab ID N | screen | quit
-// ID is the name of a view's android:id; ROW a row of the list on the screen (tap "" 2 taps the row itself);
+// ID is the name of a view's android:id; ROW a row of the list on the screen (tap "" 2 taps the row itself; LIST/ID
+// names a view in that row of that list);
 // link taps the link with that text on the page a web view shows.
 // drawer taps the toolbar's navigation button; a menu item (toolbar or open drawer) is tapped by its id.
 // The floating search bar (its Java side is the widget library's, reached here): tap ID (the bar), type ID TEXT,

@@ -46,15 +46,18 @@ namespace Android.Runtime
         }
 
         /// <summary>A visible view by its id's name; with a row, the one in that row of a list (the row itself when the
-        /// name is the list's or empty).</summary>
+        /// name is the list's or empty; "list/id" looks in that list only).</summary>
         public static View Find(string id, int row = -1) => Run(() =>
         {
             var shown = Shown(Layer()).ToList();
             if (row < 0)
                 return shown.FirstOrDefault(v => IdName(v) == id) ?? throw new ArgumentException("No view " + id + " on the screen.");
+            var inList = id.Contains('/') ? id.Substring(0, id.IndexOf('/')) : null;
+            var path = id;
+            id = id.Substring(id.IndexOf('/') + 1);
             foreach (var list in shown.OfType<RecyclerView>())
             {
-                if (row >= list.Rows.Count)
+                if (row >= list.Rows.Count || inList != null && IdName(list) != inList)
                     continue;
                 var item = list.Rows[row].ItemView;
                 if (string.IsNullOrEmpty(id) || IdName(list) == id)
@@ -63,7 +66,7 @@ namespace Android.Runtime
                 if (found != null)
                     return found;
             }
-            throw new ArgumentException("No view " + id + " in row " + row + " on the screen.");
+            throw new ArgumentException("No view " + path + " in row " + row + " on the screen.");
         });
 
         static void Act(View view, Action<View> action)
