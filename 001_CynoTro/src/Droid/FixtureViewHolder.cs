@@ -95,12 +95,12 @@ namespace CynoTro.Droid
                     this.fabBellRed.Visibility = ViewStates.Visible;
                     try
                     {
-                        // After an alarm is added, the alarm list reloads, and the fixture is
-                        // removed and inserted at the same index so the adapter rebinds that row.
-                        // Errors here are ignored so the bell state already shown stays.
+                        // After an alarm is added, the alarm list reloads, and the fixture, if this
+                        // list still holds it, is removed and inserted at the same index so the adapter
+                        // rebinds that row. Errors here are ignored so the bell state already shown stays.
                         new SetAlarmActivity().Refresher_Refresh(null, null);
-                        fixVM.Fixtures.RemoveAt((int)(sender as FloatingActionButton).Tag);
-                        fixVM.Fixtures.Insert((int)(sender as FloatingActionButton).Tag, item);
+                        if (fixVM.Fixtures.Remove(item))
+                            fixVM.Fixtures.Insert((int)(sender as FloatingActionButton).Tag, item);
                     }
                     catch (System.Exception ex)
                     {
@@ -140,8 +140,8 @@ namespace CynoTro.Droid
                     try
                     {
                         new MyAlarms().Refresher_Refresh(null, null);
-                        fixVM.Fixtures.RemoveAt((int)(sender as FloatingActionButton).Tag);
-                        fixVM.Fixtures.Insert((int)(sender as FloatingActionButton).Tag, item);
+                        if (fixVM.Fixtures.Remove(item))
+                            fixVM.Fixtures.Insert((int)(sender as FloatingActionButton).Tag, item);
                     }
                     catch (System.Exception ex)
                     {

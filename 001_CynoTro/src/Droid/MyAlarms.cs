@@ -61,7 +61,7 @@ namespace CynoTro.Droid
             recyclerView.SetAdapter(adapter = new FixtureItemsAdapter(this, MyAlarms.ViewModel, false, 3));
             adapter.NotifyDataSetChanged();
             refresher = FindViewById<SwipeRefreshLayout>(Resource.Id.swipeRefreshLayout);
-            refresher.SetColorSchemeColors(Resource.Color.colorAccent);
+            refresher.SetColorSchemeResources(Resource.Color.colorAccent);
             progress = FindViewById<ProgressBar>(Resource.Id.progressbar_pbar);
             progress.Visibility = Android.Views.ViewStates.Gone;
         }
@@ -82,9 +82,10 @@ namespace CynoTro.Droid
             {
                 foreach (var fx in this.alarms)
                 {
-                        // Find returns null when an alarm's match id is not in the cache, and that
-                        // null is added to the list as it is.
-                        ViewModel.Fixtures.Add(App.fixdata2.Fixtures.ToList().Find(x => x.Id == fx.MatchId));
+                        // Find returns null when an alarm's match id is not in the cache; that
+                        // alarm is left out of the list.
+                        var found = App.fixdata2.Fixtures.ToList().Find(x => x.Id == fx.MatchId);
+                        if (found != null) ViewModel.Fixtures.Add(found);
                 }
                 
             }

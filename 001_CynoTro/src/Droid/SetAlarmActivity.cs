@@ -62,7 +62,7 @@ namespace CynoTro.Droid
             recyclerView.SetAdapter(adapter = new FixtureItemsAdapter(this, SetAlarmActivity.ViewModel, false, 2));
             adapter.NotifyDataSetChanged();
             refresher = FindViewById<SwipeRefreshLayout>(Resource.Id.swipeRefreshLayout);
-            refresher.SetColorSchemeColors(Resource.Color.colorAccent);
+            refresher.SetColorSchemeResources(Resource.Color.colorAccent);
             progress = FindViewById<ProgressBar>(Resource.Id.progressbar_pbar);
             progress.Visibility = Android.Views.ViewStates.Gone;
         }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Android.Content;
 using Android.Runtime;
 
@@ -64,11 +65,14 @@ namespace Android.App
                 live.Remove(this);
         }
 
-        /// <summary>Delivers the broadcast to a new instance of its receiver class, on the main thread.</summary>
+        /// <summary>Delivers the broadcast to a new instance of its receiver class, on the main thread; the system knows
+        /// only the receivers the manifest declares ([BroadcastReceiver] classes).</summary>
         public void Send()
         {
             if ((Flags & PendingIntentFlags.OneShot) != 0)
                 Cancel();
+            if (Intent.Component.GetCustomAttribute<BroadcastReceiverAttribute>() == null)
+                return;
             var receiver = (BroadcastReceiver)Activator.CreateInstance(Intent.Component);
             receiver.OnReceive(Application.Context, Intent);
         }

@@ -194,6 +194,7 @@ namespace Android.Runtime
             switch (view)
             {
                 case SearchView search: state = "\"" + search.Query + "\""; break;
+                case CompoundButton check: state = "\"" + check.Text + "\" " + (check.Checked ? "on" : "off"); break;
                 case TextView textView: state = "\"" + textView.Text + "\"" + (textView.TypefaceStyle != Graphics.TypefaceStyle.Normal ? " " + textView.TypefaceStyle.ToString().ToLowerInvariant() : ""); break;
                 case ImageView image:
                     state = image.ImageSource != null ? "<" + image.ImageSource + ">" : image.ImageResource != 0 ? "[" + SafeName(image.ImageResource) + "]" : null;
