@@ -23,7 +23,7 @@ namespace CynoTro.Tests
     {
         static readonly Backend.BackendServer future = StartFuture();
         readonly AlarmManager alarms;
-        Fixture match;
+        readonly Fixture match;
         TimeSpan moved;
 
         static Backend.BackendServer StartFuture()
@@ -35,8 +35,8 @@ namespace CynoTro.Tests
             return TestApp.StartBackend(file);
         }
 
-        /// <summary>A fresh start of the app with no alarm stored, scheduled or shown and no settings saved; the
-        /// fixture lists loaded as SplashActivity loads them. match: Russia v Egypt (Id 15), not yet played.</summary>
+        /// <summary>A fresh start of the app, the fixture lists loaded as SplashActivity loads them. match: Russia v
+        /// Egypt (Id 15), not yet played.</summary>
         public AlarmTests()
         {
             TestApp.Use(future);
@@ -44,18 +44,22 @@ namespace CynoTro.Tests
             Device.Reset();
             App.Initialize();
             alarms = (AlarmManager)Application.Context.GetSystemService(Context.AlarmService);
-            foreach (var a in alarms.Alarms)
-                alarms.Cancel(a.operation);
-            MatchAlarmDBCRUD.getAllMatchAlarm().ForEach(a => MatchAlarmDBCRUD.deleteAlarm(a.MatchId));
-            NotificationManager.FromContext(null).CancelAll();
-            File.Delete(Path.Combine(Device.DataDir, "shared_prefs", "worldcupapp.json"));
             foreach (var vm in new[] { App.fixdata, App.fixdata1, App.fixdata2, App.fixdata3 })
                 TestApp.Run(vm, vm.LoadFixtureCommand).Wait();
             match = App.fixdata3.Fixtures.First(f => f.Id == 15);
         }
 
+        /// <summary>Leaves no alarm stored, scheduled or shown, no settings saved, the clock and hosts as they were.</summary>
         public void Dispose()
         {
+            foreach (var a in alarms.Alarms)
+            {
+                alarms.Cancel(a.operation);
+                a.operation.Cancel();
+            }
+            MatchAlarmDBCRUD.getAllMatchAlarm().ForEach(a => MatchAlarmDBCRUD.deleteAlarm(a.MatchId));
+            NotificationManager.FromContext(null).CancelAll();
+            File.Delete(Path.Combine(Device.DataDir, "shared_prefs", "worldcupapp.json"));
             Device.Wait(-moved);
             TestApp.Use(TestApp.Server);
         }
