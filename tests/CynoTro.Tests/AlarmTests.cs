@@ -115,8 +115,10 @@ namespace CynoTro.Tests
             Device.Start(typeof(SetAlarmActivity));
             Schedule(match, Kickoff.AddHours(-2));
             Schedule(App.fixdata3.Fixtures.First(f => f.Id == 24), Kickoff.AddHours(-2));
+            // An alarm whose match the fixtures lack is left out of the list.
+            MatchAlarmDBCRUD.saveAlarm(new MatchAlarm(999, 1, 1, 2030, 12, 0));
             Device.Start(typeof(MyAlarms));
-            Assert.Equal("Russia v Egypt", Teams(0));
+            Assert.Equal(("Russia v Egypt", 2), (Teams(0), Rows("recyclerView")));
 
             Device.Tap("fixture_card_fabBellRed", 0);
             Device.Type("alarm_time", "09:05");
@@ -174,7 +176,9 @@ namespace CynoTro.Tests
                 Device.Pull("swipeRefreshLayout");
                 Assert.Equal(all, Rows("recyclerView"));
                 Assert.Equal("", ((SearchView)Device.Find("serchW")).Query);
-                Assert.False(((SwipeRefreshLayout)Device.Find("swipeRefreshLayout")).Refreshing);
+                var refresher = (SwipeRefreshLayout)Device.Find("swipeRefreshLayout");
+                Assert.False(refresher.Refreshing);
+                Assert.Equal(new[] { (int)Device.Resources.GetColor(Resource.Color.colorAccent) }, refresher.ColorScheme);
             }
         }
 
