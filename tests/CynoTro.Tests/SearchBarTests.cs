@@ -30,8 +30,7 @@ namespace CynoTro.Tests
         /// <summary>The bar as MainActivity.OnCreate sets it up (MainActivity.cs:100-216), on the dashboard layout.</summary>
         class Dashboard : Activity
         {
-            // ic_history_black_24dp comes with MainActivity's resources.
-            public static readonly int HistoryIcon = Resource.Drawable.icon;
+            public static readonly int HistoryIcon = Resource.Drawable.ic_history_black_24dp;
             public FloatingSearchView floatingSearch;
             public readonly List<FloatingSearchView.QueryChangeEventArgs> Changes = new List<FloatingSearchView.QueryChangeEventArgs>();
             public ISearchSuggestion Picked;
