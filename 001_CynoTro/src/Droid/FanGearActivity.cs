@@ -37,10 +37,15 @@ namespace CynoTro.Droid
 
         void ShopItems_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            // A reload clears the list first, then adds the items one by one.
             RunOnUiThread(() =>
             {
-                items.RemoveAllViews();
-                foreach (var item in viewModel.ShopItems)
+                if (e.Action == NotifyCollectionChangedAction.Reset)
+                {
+                    items.RemoveAllViews();
+                    return;
+                }
+                foreach (ShopItem item in e.NewItems)
                 {
                     var page = new WebView(this);
                     page.Settings.JavaScriptEnabled = true;
