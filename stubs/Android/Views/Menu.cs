@@ -10,7 +10,7 @@ namespace Android.Views
 {
     public partial interface IMenuItem
     {
-        string TitleFormatted { get; }
+        string Title { get; }
     }
 
     public interface IMenu : Android.Runtime.IJavaObject
@@ -48,11 +48,11 @@ namespace Android.Views
         public MenuItem(int itemId, string title)
         {
             ItemId = itemId;
-            TitleFormatted = title;
+            Title = title;
         }
 
         public int ItemId { get; }
-        public string TitleFormatted { get; }
+        public string Title { get; }
     }
 
     /// <summary>Reads a menu of the app (Resources/menu/NAME.xml): each item element (also inside a group) gives an
@@ -82,7 +82,7 @@ namespace Android.Views
         {
             Item = item;
             Id = item.ItemId;
-            Text = item.TitleFormatted;
+            Text = item.Title;
         }
 
         public IMenuItem Item { get; }
