@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -10,9 +11,11 @@ using Xunit;
 
 namespace CynoTro.Tests
 {
-    public class DataLayerTests
+    public class DataLayerTests : IDisposable
     {
         readonly Backend.BackendServer server = TestApp.Server;
+
+        public void Dispose() => TestApp.Use(server);
 
         static CloudDataStore Store => (CloudDataStore)ServiceLocator.Instance.Get<IDataStore<Item>>();
 
@@ -100,7 +103,6 @@ namespace CynoTro.Tests
                 Assert.Equal("ALAND", groups.Groups[0].Team1Name);
                 Assert.Equal("HOLM", groups.Groups[1].Team1Name);
             }
-            TestApp.Use(server);
         }
 
         [Fact]
@@ -118,6 +120,7 @@ namespace CynoTro.Tests
         [Fact]
         public async Task AddedItemsAreShownAndPosted()
         {
+            using var own = TestApp.StartBackend();
             var news = new ItemsViewModel();
             await TestApp.Run(news, news.AddNewsCommand, new News { Id = "90", Title = "Posted" });
             var gallery = new GalleryViewModel();
@@ -137,6 +140,7 @@ namespace CynoTro.Tests
         [Fact]
         public async Task NewsIsReadUpdatedAndDeletedByItsId()
         {
+            using var own = TestApp.StartBackend();
             Assert.True(await Store.UpdateNewsAsync(new News { Id = "2", Title = "Changed" }));
             Assert.Equal("Changed", (await Store.GetSingleNewsAsync("2")).Title);
             Assert.True(await Store.DeleteNewsAsync("2"));
