@@ -19,7 +19,6 @@ namespace Android.Support.V7.Widget
         readonly List<ViewHolder> holders = new List<ViewHolder>();
         readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
         Adapter adapter;
-        bool layoutRequested;
 
         public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -50,18 +49,8 @@ namespace Android.Support.V7.Widget
         /// <summary>The rows as bound, in order.</summary>
         public IReadOnlyList<ViewHolder> Rows => holders;
 
-        /// <summary>Asks for a layout pass on the main thread (one, however many changes come first).</summary>
-        internal void RequestLayout()
+        protected override void LayoutChildren()
         {
-            if (layoutRequested)
-                return;
-            layoutRequested = true;
-            Device.Post(Layout);
-        }
-
-        void Layout()
-        {
-            layoutRequested = false;
             if (adapter == null)
                 return;
             int count = adapter.ItemCount;

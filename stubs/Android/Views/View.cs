@@ -51,7 +51,27 @@ namespace Android.Views
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
+        bool layoutRequested;
+
         public int ChildCount => children.Count;
+
+        /// <summary>Asks for a layout pass on the main thread (one, however many changes come first).</summary>
+        public void RequestLayout()
+        {
+            if (layoutRequested)
+                return;
+            layoutRequested = true;
+            Device.Post(() =>
+            {
+                layoutRequested = false;
+                LayoutChildren();
+            });
+        }
+
+        /// <summary>Makes or rebinds the rows of a list from its adapter.</summary>
+        protected virtual void LayoutChildren()
+        {
+        }
         public View GetChildAt(int index) => children[index];
 
         public virtual void AddView(View child)

@@ -28,7 +28,6 @@ namespace Android.Widget
     public class ListView : AdapterView
     {
         BaseAdapter adapter;
-        bool layoutRequested;
 
         public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -48,17 +47,8 @@ namespace Android.Widget
             }
         }
 
-        void RequestLayout()
+        protected override void LayoutChildren()
         {
-            if (layoutRequested)
-                return;
-            layoutRequested = true;
-            Device.Post(Layout);
-        }
-
-        void Layout()
-        {
-            layoutRequested = false;
             var count = adapter?.Count ?? 0;
             var rows = Enumerable.Range(0, ChildCount).Select(GetChildAt).ToList();
             RemoveAllViews();
