@@ -120,7 +120,7 @@ namespace CynoTro.Droid
         /// only once at least two teams are placed, so a lone leader does not mark the other three
         /// as out.
         /// </summary>
-        void setpositiontext()
+        internal void setpositiontext()
         {
            
             GroupPosPredict grpPos = PredictFragment.lstGroupPos.Find(x => x.Group == grp);

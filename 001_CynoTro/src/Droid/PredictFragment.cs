@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;
@@ -46,21 +45,18 @@ namespace CynoTro.Droid
             for (int groupno = 1; groupno <= lstGroupRank.Count; groupno++)
             {
                 var rank = lstGroupRank[groupno - 1];
-                var pos = lstGroupPos.Find(x => x.Group == rank.Group);
                 string[] names = { rank.Team1Name, rank.Team2Name, rank.Team3Name, rank.Team4Name };
-                int[] places = { pos.Team1Pos, pos.Team2Pos, pos.Team3Pos, pos.Team4Pos };
-                // As the picker labels them: "OUT" only once two teams are placed.
-                int placed = places.Count(p => p == 1 || p == 2);
                 for (int team = 1; team <= 4; team++)
                 {
                     GroupText(view, groupno, team, "name").Text = names[team - 1];
-                    int place = places[team - 1];
-                    GroupText(view, groupno, team, "rank").Text = place == 1 ? "1ST" : place == 2 ? "2ND" : placed > 1 ? "OUT" : "";
                 }
                 var list = view.FindViewById<RecyclerView>((int)typeof(Resource.Id).GetField("group" + groupno + "list").GetValue(null));
                 list.SetLayoutManager(new LinearLayoutManager(Activity));
                 var viewModel = new FixtureViewModel("", "", rank.Group, true);
-                list.SetAdapter(new FixtureItemsAdapter1(Activity, viewModel, rank.Group, view));
+                var adapter = new FixtureItemsAdapter1(Activity, viewModel, rank.Group, view);
+                // The places kept, labelled as the picker labels them.
+                adapter.setpositiontext();
+                list.SetAdapter(adapter);
                 viewModel.LoadFixtureCommand.Execute(null);
             }
             return view;
