@@ -30,8 +30,7 @@ namespace CynoTro.Droid.Helpers
         public void cancelAlarm(Activity activity, Fixture fixture)
         {
             MatchAlarmDBCRUD.deleteAlarm(fixture.Id);
-            var intent = new Intent(activity, typeof(BroadCastReceiverHelper));
-            var pending = PendingIntent.GetBroadcast(activity, fixture.Id, intent, PendingIntentFlags.NoCreate);
+            var pending = AlarmUtils.scheduled(activity, fixture);
             if (pending != null)
             {
                 ((AlarmManager)activity.GetSystemService(Context.AlarmService)).Cancel(pending);
