@@ -56,6 +56,9 @@ namespace CynoTro.Tests
             Assert.Equal(48, Rows("testtwo"));
             Assert.NotSame(first, App.fixdata.Fixtures[0]);
             Assert.False(((SwipeRefreshLayout)Device.Find("refresher")).Refreshing);
+
+            Device.Tap("testtwo", 1);
+            Assert.Equal((nameof(BrowseItemDetailActivity), "Egypt vs Uruguay"), (Device.Top.GetType().Name, Device.Top.Title));
         }
 
         [Fact]
@@ -79,6 +82,9 @@ namespace CynoTro.Tests
             Assert.Equal(8, Rows("recyclerview"));
             Assert.Equal("", ((SearchView)Device.Find("grpsrch")).Query);
             Assert.NotSame(group, GroupsFragment.ViewModel.Groups[0]);
+
+            Device.Tap("recyclerview", 1);
+            Assert.Equal((nameof(BrowseItemDetailActivity), "GROUP B"), (Device.Top.GetType().Name, Device.Top.Title));
         }
 
         [Fact]

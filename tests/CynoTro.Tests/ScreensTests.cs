@@ -92,6 +92,9 @@ namespace CynoTro.Tests
             var egypt = ((RecyclerView)Device.Find("singlerv", 2)).Rows.Select(r => r.ItemView);
             Assert.Equal(new[] { "Mohamed Salah Forward", "Mohamed Elneny Midfielder" },
                 egypt.Select(v => v.FindViewById<TextView>(Resource.Id.singlePlayerTxt).Text + " " + v.FindViewById<TextView>(Resource.Id.singlePlayerPosTxt).Text));
+
+            Device.Tap("playerRecyclerview", 9);
+            Assert.Equal((nameof(BrowseItemDetailActivity), "Lionel Messi"), (Device.Top.GetType().Name, Device.Top.Title));
         }
 
         [Fact]
@@ -101,6 +104,9 @@ namespace CynoTro.Tests
 
             Assert.Equal(64, Rows("playerRecyclerview"));
             Assert.Equal(new[] { "Denis Cheryshev", "Russia" }, new[] { Text("playername", 1), Text("playerteam", 1) });
+
+            Device.Tap("playerRecyclerview", 1);
+            Assert.Equal((nameof(BrowseItemDetailActivity), "Denis Cheryshev"), (Device.Top.GetType().Name, Device.Top.Title));
         }
 
         [Fact]
@@ -123,6 +129,9 @@ namespace CynoTro.Tests
 
             Device.Tap("win2card", 0);
             Assert.Equal(new[] { "+", "+" }, Marks());
+
+            Device.Tap("recyclerView", 1);
+            Assert.Equal((nameof(BrowseItemDetailActivity), "Egypt vs Uruguay"), (Device.Top.GetType().Name, Device.Top.Title));
         }
 
         [Fact]

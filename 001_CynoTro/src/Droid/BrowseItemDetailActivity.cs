@@ -8,9 +8,9 @@ using Newtonsoft.Json.Linq;
 namespace CynoTro.Droid
 {
     /// <summary>
-    /// The item whose JSON arrives in the "data" extra: a news item, a fixture or a group, as the list that
-    /// was tapped sends it. The title is the item's title (a fixture's teams, a group's name), the image its
-    /// ImageUrl, and the other fields follow one a line.
+    /// The item whose JSON arrives in the "data" extra: a news item, a fixture, a group or a player, as the list
+    /// that was tapped sends it. The title is the item's title (a player's name, a fixture's teams, a group's
+    /// name), the image its ImageUrl, and the other fields follow one a line.
     /// </summary>
     [Activity(Label = "@string/item_details")]
     public class BrowseItemDetailActivity : BaseActivity
@@ -21,8 +21,8 @@ namespace CynoTro.Droid
         {
             base.OnCreate(savedInstanceState);
             var item = JObject.Parse(Intent.GetStringExtra("data"));
-            var title = (string)item["Title"]
-                ?? (item["Team1Name"] != null ? item["Team1Name"] + " vs " + item["Team2Name"] : "GROUP " + item["GroupName"]);
+            var title = (string)item["Title"] ?? (string)item["PlayerName"]
+                ?? (item["GroupName"] != null ? "GROUP " + item["GroupName"] : item["Team1Name"] + " vs " + item["Team2Name"]);
             Title = title;
             FindViewById<TextView>(Resource.Id.itemdetails_title).Text = title;
             FindViewById<TextView>(Resource.Id.itemdetails_body).Text = string.Join("\n", item.Properties()

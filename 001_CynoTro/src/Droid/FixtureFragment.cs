@@ -77,6 +77,7 @@ namespace CynoTro.Droid
         {
             base.OnStart();
             refresher.Refresh += Refresher_Refresh;
+            adapter.ItemClick += Adapter_ItemClick;
             // Loads only when the shared list is empty, so returning to the tab does not refetch.
             if (App.fixdata.Fixtures.Count == 0)
             {
@@ -100,6 +101,7 @@ namespace CynoTro.Droid
         {
             base.OnStop();
             refresher.Refresh -= Refresher_Refresh;
+            adapter.ItemClick -= Adapter_ItemClick;
         }
 
         void Adapter_ItemClick(object sender, RecyclerClickEventArgs e)

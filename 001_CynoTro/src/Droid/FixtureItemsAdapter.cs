@@ -58,6 +58,8 @@ namespace CynoTro.Droid
 
 
             FixtureViewHolder vh = new FixtureViewHolder(itemView, this.activity, this.viewModel, nostad: nostadium);
+            // A tap on the card itself is a row tap; the bells and flags keep their own.
+            itemView.Click += (sender, e) => OnClick(new RecyclerClickEventArgs { View = itemView, Position = vh.AdapterPosition });
 			return vh;
         }
 

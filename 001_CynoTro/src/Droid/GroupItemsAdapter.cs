@@ -47,6 +47,7 @@ namespace CynoTro.Droid
             int id = Resource.Layout.Group;
             itemView = LayoutInflater.From(parent.Context).Inflate(id, parent, false);
             var vh = new GroupViewHolder(itemView, activity, viewModel, nostadium);
+            itemView.Click += (sender, e) => OnClick(new RecyclerClickEventArgs { View = itemView, Position = vh.AdapterPosition });
             return vh;
         }
 

@@ -64,6 +64,7 @@ namespace CynoTro.Droid
         {
             base.OnStart();
             refresher.Refresh += Refresher_Refresh;
+            adapter.ItemClick += Adapter_ItemClick;
             // An empty list triggers a load; otherwise the loaded data is shown as it is.
             if (ViewModel.Groups.Count == 0)
             {
@@ -76,10 +77,10 @@ namespace CynoTro.Droid
         {
             base.OnStop();
             refresher.Refresh -= Refresher_Refresh;
+            adapter.ItemClick -= Adapter_ItemClick;
         }
         /// <summary>
-        /// This handler is never attached to the adapter, so tapping a row does not open the detail
-        /// screen.
+        /// A tapped group row opens the detail screen; the team names and flags open the team's own.
         /// </summary>
         private void Adapter_ItemClick(object sender, RecyclerClickEventArgs e)
         {

@@ -6,8 +6,8 @@ using Android.Widget;
 namespace CynoTro.Droid
 {
     /// <summary>
-    /// Holds the name, team and photo views of one player card. The click callbacks are accepted
-    /// but not attached here, so item taps are not reported from this holder.
+    /// Holds the name, team and photo views of one player card and reports taps with the row's
+    /// adapter position.
     /// </summary>
     public class PlayerViewHolder : RecyclerView.ViewHolder
     {
@@ -21,6 +21,7 @@ namespace CynoTro.Droid
             PlayerNameTxt = itemView.FindViewById<TextView>(Resource.Id.playername);
             PlayerTeamTxt = itemView.FindViewById<TextView>(Resource.Id.playerteam);
             PlayerImage = itemView.FindViewById<ImageView>(Resource.Id.playerImage);
+            itemView.Click += (sender, e) => clickListener(new RecyclerClickEventArgs { View = itemView, Position = AdapterPosition });
         }
     }
 }

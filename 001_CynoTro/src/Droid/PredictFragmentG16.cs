@@ -64,6 +64,7 @@ namespace CynoTro.Droid
         public override void OnStart()
         {
             base.OnStart();
+            adapter.ItemClick += Adapter_ItemClick;
             // Loads only on the first start; later starts reuse fixtures that are already held.
             if (ViewModel.Fixtures.Count == 0)
             {
@@ -76,6 +77,7 @@ namespace CynoTro.Droid
         public override void OnStop()
         {
             base.OnStop();
+            adapter.ItemClick -= Adapter_ItemClick;
         }
         private void Adapter_ItemClick(object sender, RecyclerClickEventArgs e)
         {
@@ -300,6 +302,7 @@ namespace CynoTro.Droid
             };
             vh.win1card.Click += clickListener1;
             vh.win2card.Click += clickListener2;
+            itemView.Click += (sender, e) => OnClick(new RecyclerClickEventArgs { View = itemView, Position = vh.AdapterPosition });
             return vh;
 
 

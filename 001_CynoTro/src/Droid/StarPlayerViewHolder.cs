@@ -6,8 +6,7 @@ using Android.Widget;
 namespace CynoTro.Droid
 {
     /// <summary>
-    /// Holds one star player card. The click callbacks are accepted but not attached, so taps are
-    /// not reported from this holder.
+    /// Holds one star player card and reports taps with the row's adapter position.
     /// </summary>
     public class StarPlayerViewHolder : RecyclerView.ViewHolder
     {
@@ -21,6 +20,7 @@ namespace CynoTro.Droid
             PlayerNameTxt = itemView.FindViewById<TextView>(Resource.Id.playername);
             PlayerTeamTxt = itemView.FindViewById<TextView>(Resource.Id.playerteam);
             PlayerImage = itemView.FindViewById<ImageView>(Resource.Id.playerImage);
+            itemView.Click += (sender, e) => clickListener(new RecyclerClickEventArgs { View = itemView, Position = AdapterPosition });
         }
     }
 }
