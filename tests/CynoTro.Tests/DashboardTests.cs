@@ -127,10 +127,15 @@ namespace CynoTro.Tests
         public void AVenuePickedInTheSearchFiltersTheStadiums()
         {
             Launch();
+            Device.Tab("tabs", 3);
+            Device.Type("SearchView", "qwerty");
 
             Search("luzh", "VENUE : Luzhniki Stadium");
 
             Assert.Equal((3, 1, "Luzhniki Stadium"), (Page, Rows("stadiumRecyclerview"), Text("stadiumtitle", 0)));
+            // No news tab to filter: a news pick leaves the stadiums as they are.
+            Search("kazan", "NEWS : VAR makes its World Cup debut in Kazan");
+            Assert.Equal((nameof(MainActivity), 3, 1), (Device.Top.GetType().Name, Page, Rows("stadiumRecyclerview")));
         }
 
         [Fact]

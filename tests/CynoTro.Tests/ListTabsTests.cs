@@ -98,6 +98,10 @@ namespace CynoTro.Tests
 
             Device.Type("SearchView", "moscow");
             Assert.Equal(new[] { "Luzhniki Stadium", "Spartak Stadium" }, Enumerable.Range(0, Rows("stadiumRecyclerview")).Select(i => Text("stadiumtitle", i)));
+            Device.Type("SearchView", "qwerty");
+            Assert.Equal(0, Rows("stadiumRecyclerview"));
+            Device.Type("SearchView", "");
+            Assert.Equal(12, Rows("stadiumRecyclerview"));
             var venue = StadiumFragment.ViewModel.Stadiums[0];
 
             Device.Pull("newsRefresher");

@@ -48,6 +48,10 @@ namespace CynoTro.Tests
             Assert.Equal(new[] { "Late header gives Uruguay win over Egypt" }, Enumerable.Range(0, Rows("BrowseItemsRecyclerView")).Select(i => Text("textView", i)));
             Device.Type("srch", "id=3");
             Assert.Equal(new[] { "Ronaldo hat-trick earns Portugal a draw with Spain" }, Enumerable.Range(0, Rows("BrowseItemsRecyclerView")).Select(i => Text("textView", i)));
+            Device.Type("srch", "zzzz");
+            Assert.Equal(0, Rows("BrowseItemsRecyclerView"));
+            Device.Type("srch", "");
+            Assert.Equal(8, Rows("BrowseItemsRecyclerView"));
 
             // The refresh reloads and clears the search.
             var news = App.newsdata.News[0];

@@ -62,14 +62,11 @@ namespace CynoTro.Droid
 
             recyclerView = view.FindViewById<RecyclerView>(Resource.Id.BrowseItemsRecyclerView);
             srch = view.FindViewById<SearchView>(Resource.Id.srch);
-            // The filter only runs while the adapter holds items, so typing into an empty list
-            // does nothing.
+            // The filter keeps the loaded list itself, so a query after one that matched nothing
+            // filters the whole list again; before a load there is nothing to filter.
             srch.QueryTextChange += delegate (object s, SearchView.QueryTextChangeEventArgs e)
             {
-                if (adapter.ItemCount > 0)
-                {
-                    this.adapter.Filter.InvokeFilter(e.NewText);
-                }
+                this.adapter.Filter.InvokeFilter(e.NewText);
             };
             ll = new LinearLayoutManager(Activity);
             recyclerView.SetLayoutManager(ll);

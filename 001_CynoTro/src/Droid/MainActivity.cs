@@ -378,9 +378,9 @@ floatingSearch.FocusCleared += (sender, e) =>
             {
 
                 case "NEWS":
-                    // NEWS also goes to position 3, where the fragment is a StadiumFragment, so
-                    // the cast to BrowseFragment gives null and the next line throws. Switching
-                    // tabs here only reads venuesendid, so this id goes unused.
+                    // NEWS also goes to position 3, where the fragment is a StadiumFragment: there
+                    // is no news tab, so the cast to BrowseFragment gives null and nothing is
+                    // filtered. Switching tabs here only reads venuesendid, so this id goes unused.
                     newssendid = "id=" + result.SuggestionId;
                     if (pager.CurrentItem != 3)
                     {
@@ -389,7 +389,7 @@ floatingSearch.FocusCleared += (sender, e) =>
                     else
                     {
                         var newsfrag = adapter.InstantiateItem(pager, 3) as BrowseFragment;
-                        newsfrag.srch.SetQuery(newssendid, true);
+                        newsfrag?.srch.SetQuery(newssendid, true);
                         isFiltered = false;
                     }
 

@@ -50,12 +50,11 @@ namespace CynoTro.Droid
 
             srch = view.FindViewById<SearchView>(Resource.Id.SearchView);
 
-            // Filtering is skipped while the adapter holds no rows, so typing into an empty list
-            // does nothing.
+            // The filter keeps the loaded list itself, so a query after one that matched nothing
+            // filters the whole list again; before a load there is nothing to filter.
             srch.QueryTextChange += (s, e) =>
             {
-                if (adapter.ItemCount > 0)
-                    adapter.Filter.InvokeFilter(e.NewText);
+                adapter.Filter.InvokeFilter(e.NewText);
             };
 
             ll = new LinearLayoutManager(Activity);
