@@ -65,13 +65,15 @@ namespace CynoTro.Tests
         }
 
         [Fact]
-        public void GalleryShowsThePicturesAndTheSliderSwipesThroughThem()
+        public void GalleryShowsThePicturesAndVideosAndTheSliderSwipesThroughThem()
         {
             Show(GalleryFragment.NewInstance());
 
             Assert.Equal(10, Rows("recyclerView"));
             Assert.Equal(new[] { "Fans in Red Square", "https://worldcupapp.example/backend/images/photo02_thumb.png" },
                 new[] { Text("galleryImageText", 1), Image("galleryImage", 1) });
+            Assert.Equal(Enumerable.Range(1, 6).Select(i => "https://worldcupapp.example/backend/images/video0" + i + ".png"),
+                Enumerable.Range(0, Rows("recyclerView1")).Select(i => Image("galleryVdo", i)));
 
             Device.Tap("recyclerView", 1);
             Assert.IsType<SliderActivity>(Device.Top);

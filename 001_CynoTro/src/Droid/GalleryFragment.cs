@@ -18,8 +18,8 @@ using Android.Graphics;
 namespace CynoTro.Droid
 {
     /// <summary>
-    /// Gallery tab: a two-column picture grid backed by the shared App.galdata view model; tapping
-    /// a picture opens SliderActivity.
+    /// Gallery tab: a two-column picture grid backed by the shared App.galdata view model, and the
+    /// videos' preview images below it; tapping a picture opens SliderActivity.
     /// </summary>
     public class GalleryFragment : Android.Support.V4.App.Fragment, IFragmentVisible
     {
@@ -58,6 +58,10 @@ namespace CynoTro.Droid
             // this line.
             recyclerView.SetAdapter(adapter = new GalItemsAdapter(Activity, ViewModel));
             recyclerView.AddOnScrollListener(new RecyclerScroll());
+            VdoViewModel = new VideoViewModel();
+            ll = new LinearLayoutManager(Activity);
+            recyclerView1.SetLayoutManager(ll);
+            recyclerView1.SetAdapter(adapter1 = new VdoItemsAdapter(Activity, VdoViewModel));
             refresher = view.FindViewById<SwipeRefreshLayout>(Resource.Id.refresher);
             refresher.SetColorSchemeResources(new[] { Resource.Color.red_color });
             progress = view.FindViewById<ProgressBar>(Resource.Id.progressbar);
@@ -78,6 +82,8 @@ namespace CynoTro.Droid
                 App.galdata.LoadImageCommand.Execute(null);
                 ViewModel = App.galdata;
             }
+            if (VdoViewModel.Video.Count == 0)
+                VdoViewModel.LoadVideoCommand.Execute(null);
         }
 
         public override void OnStop()
@@ -106,6 +112,7 @@ namespace CynoTro.Droid
         {
             App.galdata.LoadImageCommand.Execute(null);
             ViewModel = App.galdata;
+            VdoViewModel.LoadVideoCommand.Execute(null);
             // The spinner is cleared right after the command is started, not when loading
             // finishes.
             refresher.Refreshing = false;
