@@ -25,7 +25,7 @@ namespace CynoTro.Tests
 
         /// <summary>A fresh start of the app from its launcher, until the splash has opened the dashboard and the
         /// dashboard has its fixtures.</summary>
-        static MainActivity Launch()
+        internal static MainActivity Launch()
         {
             Device.Reset();
             App.Initialize();
@@ -110,7 +110,7 @@ namespace CynoTro.Tests
             Search("bra", "MATCH - Group E : Brazil vs Costa Rica");
 
             Assert.Equal((0, 1, "Brazil", "Costa Rica"), (Page, Rows("testtwo"), Text("fixture_card_team1", 0), Text("fixture_card_team2", 0)));
-            Assert.Equal(ViewStates.Visible, SearchView.Visibility);
+            Assert.Equal((ViewStates.Visible, "MATCH - Group E : Brazil vs Costa Rica", false), (SearchView.Visibility, Bar.Of(SearchView).Title, Bar.Of(SearchView).Focused));
         }
 
         [Fact]
