@@ -239,6 +239,9 @@ namespace CynoTro.Tests
             Assert.Equal((nameof(TeamDetailsActivity), "URUGUAY"), (Device.Top.GetType().Name, Text("teamdetails_name")));
             Assert.NotEqual(0, Rows("teamdetails_players"));
             Device.Back();
+            Device.Tap("recyclerview", 1);
+            Device.Back();
+            Assert.IsType<MainActivity>(Device.Top);
             Device.Tab("tabs", 3);
             Device.Tap("stadiumRecyclerview", 1);
             Assert.Equal((nameof(StadiumDetailsActivity), "Saint Petersburg Stadium"), (Device.Top.GetType().Name, Text("stadiumdetails_name")));

@@ -64,6 +64,9 @@ namespace CynoTro.Droid
         {
             base.OnStart();
             refresher.Refresh += Refresher_Refresh;
+            // MainActivity's PageSelected calls OnStart again on each visit to the tab, so the tap
+            // handler is removed before it is added, as it must be attached once.
+            adapter.ItemClick -= Adapter_ItemClick;
             adapter.ItemClick += Adapter_ItemClick;
             // An empty list triggers a load; otherwise the loaded data is shown as it is.
             if (ViewModel.Groups.Count == 0)
