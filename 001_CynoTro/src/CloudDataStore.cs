@@ -58,10 +58,10 @@ namespace CynoTro
         }
 
         /// <summary>
-        /// Returns void, so callers cannot await it or catch its errors. A failed status from
-        /// EnsureSuccessStatusCode surfaces as an unobserved exception, not as a result.
+        /// A failed status from EnsureSuccessStatusCode faults the returned task, for a caller that
+        /// awaits it; a caller that does not is not stopped by it.
         /// </summary>
-        public async void sendFCMidAsync(bool forceRefresh = false, string fcm_token = "", string deviceid = "")
+        public async Task sendFCMidAsync(bool forceRefresh = false, string fcm_token = "", string deviceid = "")
 		{
             // Nothing is sent unless a refresh is asked for and the device is online. The call
             // then silently does nothing.
@@ -134,46 +134,46 @@ namespace CynoTro
                 Group grp7 = new Group();
                 Group grp8 = new Group();
 
-                // The group letter tests run in order A to H and the first match wins. A name
-                // containing several of these letters goes to the earliest one.
+                // A row goes to the group whose letter ends its name, so "H" and "Group H" both go
+                // to the eighth group.
                 foreach (var gtp in groupsP)
                 {
-                    if (gtp.GroupName.Contains("A"))
+                    if (gtp.GroupName.EndsWith("A"))
                     {
                         grp1.Id = 1;
                         setgroupdata(grp1, gtp);
                     }
-                    else if (gtp.GroupName.Contains("B"))
+                    else if (gtp.GroupName.EndsWith("B"))
                     {
                         grp2.Id = 2;
                         setgroupdata(grp2, gtp);
                     }
-                    else if (gtp.GroupName.Contains("C"))
+                    else if (gtp.GroupName.EndsWith("C"))
                     {
                         grp3.Id = 3;
                         setgroupdata(grp3, gtp);
                     }
-                    else if (gtp.GroupName.Contains("D"))
+                    else if (gtp.GroupName.EndsWith("D"))
                     {
                         grp4.Id = 4;
                         setgroupdata(grp4, gtp);
                     }
-                    else if (gtp.GroupName.Contains("E"))
+                    else if (gtp.GroupName.EndsWith("E"))
                     {
                         grp5.Id = 5;
                         setgroupdata(grp5, gtp);
                     }
-                    else if (gtp.GroupName.Contains("F"))
+                    else if (gtp.GroupName.EndsWith("F"))
                     {
                         grp6.Id = 6;
                         setgroupdata(grp6, gtp);
                     }
-                    else if (gtp.GroupName.Contains("G"))
+                    else if (gtp.GroupName.EndsWith("G"))
                     {
                         grp7.Id = 7;
                         setgroupdata(grp7, gtp);
                     }
-                    else if (gtp.GroupName.Contains("H"))
+                    else if (gtp.GroupName.EndsWith("H"))
                     {
                         grp8.Id = 8;
                         setgroupdata(grp8, gtp);

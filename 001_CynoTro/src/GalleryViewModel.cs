@@ -50,14 +50,23 @@ namespace CynoTro
         }
 
         /// <summary>
-        /// The picture is added on screen before it is saved, so it stays visible even if saving
+        /// The picture is added on screen before it is saved, and leaves the list again if saving
         /// fails.
         /// </summary>
         async Task AddPicture(Picture picture)
         {
             Picture.Add(picture);
 
-            await DataStore.AddImageAsync(picture);
+            try
+            {
+                if (await DataStore.AddImageAsync(picture))
+                    return;
+            }
+            catch (Exception)
+            {
+            }
+            // Not stored: the item leaves the list again.
+            Picture.Remove(picture);
         }
     }
 }

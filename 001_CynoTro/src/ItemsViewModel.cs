@@ -60,14 +60,23 @@ namespace CynoTro
         }
 
         /// <summary>
-        /// The item shows on screen before the store call finishes, so it stays in the list even if
+        /// The item shows on screen before the store call finishes, and leaves the list again if
         /// saving it fails.
         /// </summary>
         async Task AddNews(News news)
         {
             News.Add(news);
 
-            await DataStore.AddNewsAsync(news);
+            try
+            {
+                if (await DataStore.AddNewsAsync(news))
+                    return;
+            }
+            catch (Exception)
+            {
+            }
+            // Not stored: the item leaves the list again.
+            News.Remove(news);
         }
     }
 }

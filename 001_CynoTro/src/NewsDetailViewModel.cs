@@ -20,8 +20,8 @@ namespace CynoTro
             Title = "News Detail";
             NewsD = new ObservableCollection<NewsDetail>();
             LoadNewsDetailCommand = new Command(async () => await ExecuteLoadNewsDetailCommand());
-            // Adding shows the item at once and then sends it to the data store, so the list
-            // changes even if the store call fails.
+            // Adding shows the item at once and then sends it to the data store; it leaves the
+            // list again if the store call fails.
             AddNewsDeatilCommand = new Command<NewsDetail>(async nd => await AddNewsDetail(nd));
         }
 
@@ -67,7 +67,16 @@ namespace CynoTro
             NewsD.Add(newsD);
 
             //send to data store for update
-            await DataStore.AddNewsDetailAsync(newsD);
+            try
+            {
+                if (await DataStore.AddNewsDetailAsync(newsD))
+                    return;
+            }
+            catch (Exception)
+            {
+            }
+            // Not stored: the item leaves the list again.
+            NewsD.Remove(newsD);
 
         }
     }

@@ -21,8 +21,8 @@ namespace CynoTro
             Title = "Video";
             Video = new ObservableCollection<Video>();
             LoadVideoCommand = new Command(async () => await ExecuteLoadVideoCommand());
-            // The item appears in the list before the store call finishes, so it stays visible
-            // even if that call fails.
+            // The item appears in the list before the store call finishes, and leaves it again if
+            // that call fails.
             AddVideoCommand = new Command<Video>(async video => await AddVideo(video));
 
         }
@@ -75,7 +75,16 @@ namespace CynoTro
             Video.Add(video);
 
             //send to data store for update
-            await DataStore.AddVideoAsync(video);
+            try
+            {
+                if (await DataStore.AddVideoAsync(video))
+                    return;
+            }
+            catch (Exception)
+            {
+            }
+            // Not stored: the item leaves the list again.
+            Video.Remove(video);
 
         }
     }

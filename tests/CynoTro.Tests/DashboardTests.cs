@@ -147,9 +147,9 @@ namespace CynoTro.Tests
             Device.Back();
 
             Assert.Equal((ViewStates.Gone, 12), (SearchView.Visibility, Rows("stadiumRecyclerview")));
-            // MainActivity's OnKeyDown does not call its base, so Back never leaves the dashboard.
+            // With no search open, Back leaves the dashboard.
             Device.Back();
-            Assert.IsType<MainActivity>(Device.Top);
+            Assert.Null(Device.Top);
         }
 
         [Fact]

@@ -87,7 +87,7 @@ namespace CynoTro.Tests
         }
 
         [Fact]
-        public async Task AGroupRowGoesToTheEarliestLetterItsNameHoldsAndToTheSlotOfItsIdModuloFour()
+        public async Task AGroupRowGoesToTheLetterItsNameEndsWithAndToTheSlotOfItsIdModuloFour()
         {
             var file = Path.GetTempFileName();
             File.WriteAllText(file, @"{""Groups"":[{""Id"":1,""GroupName"":""B""},{""Id"":2,""GroupName"":""Group H""}],
@@ -99,7 +99,7 @@ namespace CynoTro.Tests
                 await TestApp.Run(groups, groups.LoadGroupCommand);
 
                 Assert.Equal(new[] { "B", "Group H" }, groups.Groups.Select(g => g.GroupName));
-                Assert.Equal(new[] { 2, 7 }, groups.Groups.Select(g => g.Id));
+                Assert.Equal(new[] { 2, 8 }, groups.Groups.Select(g => g.Id));
                 Assert.Equal("ALAND", groups.Groups[0].Team1Name);
                 Assert.Equal("HOLM", groups.Groups[1].Team1Name);
             }
@@ -135,6 +135,13 @@ namespace CynoTro.Tests
             Assert.Equal("posted.png", videos.Video.Single().ImageUrl);
             Assert.Equal("Posted", detail.NewsD.Single().Title);
             Assert.Equal("Posted", (await Store.GetSingleNewsAsync("90")).Title);
+
+            // Offline nothing is stored, so the item leaves the list again.
+            HostMap.Online = false;
+            var lost = new VideoViewModel();
+            await TestApp.Run(lost, lost.AddVideoCommand, new Video { ImageUrl = "lost.png" });
+            HostMap.Online = true;
+            Assert.Empty(lost.Video);
         }
 
         [Fact]
@@ -161,6 +168,10 @@ namespace CynoTro.Tests
             Assert.Equal("https://worldcupapp.example/backend/api_tormetro", primary.BackendURL);
             Assert.Equal("token-1", server.FcmToken("device-1"));
             Assert.Equal("https://xamarin.com/platform", Android.Runtime.Device.Browsed.Last());
+
+            // A failed upload is the caller's to see, not an exception on the main thread.
+            TestApp.StartBackend().Dispose();
+            await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => Store.sendFCMidAsync(true, "token-2", "device-2"));
         }
 
         [Fact]

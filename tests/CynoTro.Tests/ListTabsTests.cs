@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Android.Runtime;
 using Android.Support.V4.Widget;
 using Android.Support.V7.Widget;
@@ -59,6 +62,16 @@ namespace CynoTro.Tests
 
             Device.Tap("testtwo", 1);
             Assert.Equal((nameof(BrowseItemDetailActivity), "Egypt vs Uruguay"), (Device.Top.GetType().Name, Device.Top.Title));
+
+            // Flags given as addresses show the drawable their file names.
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, Regex.Replace(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")), "\"([a-z]{3})\"", "\"https://worldcupapp.example/flags/$1.png\""));
+            using (TestApp.StartBackend(file))
+            {
+                Show(FixtureFragment.NewInstance());
+                Assert.Equal("rus", Image("fixture_card_team1Img", 0));
+            }
+            TestApp.Use(server);
         }
 
         [Fact]

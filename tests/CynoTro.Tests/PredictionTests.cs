@@ -32,14 +32,15 @@ namespace CynoTro.Tests
             public override Fragment GetItem(int position) => position == 2 ? Tab = PredictionWebFragment.NewInstance() : new Fragment();
         }
 
-        /// <summary>A new start of the app's process on the predictions tab; the user stored by a sign-in is kept or not.</summary>
-        void Start(bool keepStoredUser = false)
+        /// <summary>A new start of the app's process (or of the tab alone) on the predictions tab; the user stored by a sign-in is kept or not.</summary>
+        void Start(bool keepStoredUser = false, bool sameProcess = false)
         {
             Device.Reset();
             Device.Install(typeof(PredictionWebFragment).Assembly);
             if (!keepStoredUser)
                 PredictionWebFragment.deleteUser();
-            PredictionWebFragment.emailtxt = PredictionWebFragment.passtxt = null;
+            if (!sameProcess)
+                PredictionWebFragment.emailtxt = PredictionWebFragment.passtxt = null;
             var host = (Device.FragmentHost)Device.Start(typeof(Device.FragmentHost));
             var tabs = new Tabs(host.SupportFragmentManager);
             Device.Run(() =>
@@ -169,7 +170,7 @@ namespace CynoTro.Tests
             Assert.False(Shown("webpanel") || Shown("navpanel") || Shown("credeincorrect"));
             Assert.Null(CookieManager.Instance.GetCookie(Site));
 
-            Start(keepStoredUser: true);
+            Start(keepStoredUser: true, sameProcess: true);
             Assert.True(Shown("loginpanel"));
             Assert.Null(Web.Url);
         }

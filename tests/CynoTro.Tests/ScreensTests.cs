@@ -128,6 +128,7 @@ namespace CynoTro.Tests
             Device.Tap("win1card", 0);
             Assert.Equal(new[] { "WIN", "+" }, Marks());
             Assert.Equal(Color.Red.ToArgb, Colour("win1card"));
+            Assert.Equal("Russia", PredictFragmentG16.lstMPGroup16.Single().WinTeamName);
 
             Device.Tap("win2card", 0);
             Assert.Equal(new[] { "+", "WIN" }, Marks());

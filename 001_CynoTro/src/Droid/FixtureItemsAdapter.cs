@@ -97,10 +97,10 @@ namespace CynoTro.Droid
 			var t2cod = item.Team2ImageUrl;
 			if (item.Team1ImageUrl != null && item.Team1ImageUrl.Contains("/"))
 			{
-                // Takes the three characters before the first dot as the drawable name, e.g.
+                // Takes the three characters before the last dot as the drawable name, e.g.
                 // ".../rus.png" gives "rus". Team 2 is assumed to use the same URL form as team 1.
-                t1cod = item.Team1ImageUrl.Substring(item.Team1ImageUrl.IndexOf(".") - 3, 3);
-                t2cod = item.Team2ImageUrl.Substring(item.Team2ImageUrl.IndexOf(".") - 3, 3);
+                t1cod = item.Team1ImageUrl.Substring(item.Team1ImageUrl.LastIndexOf(".") - 3, 3);
+                t2cod = item.Team2ImageUrl.Substring(item.Team2ImageUrl.LastIndexOf(".") - 3, 3);
             
 			}
 			else if( item.Team1ImageUrl == null || item.Team1ImageUrl.Trim().Equals("")){

@@ -330,8 +330,8 @@ floatingSearch.FocusCleared += (sender, e) =>
         }
         public override bool OnKeyDown([GeneratedEnum] Keycode keyCode, KeyEvent e)
         {
-            // Back is consumed only to close search and clear the current tab's filter; returning
-            // false lets other key handling run.
+            // Back is consumed only to close search and clear the current tab's filter; any other
+            // key, and Back with no search open, goes to the base handler.
             if ((e.KeyCode == Keycode.Back) && (floatingSearch.Visibility == ViewStates.Visible))
             {
                 floatingSearch.ClearQuery();
@@ -354,9 +354,10 @@ floatingSearch.FocusCleared += (sender, e) =>
                     venuesendid = "";
                     sfrag.srch.SetQuery("", true);
                 }
+                return true;
             }
 
-            return false;
+            return base.OnKeyDown(keyCode, e);
         }
         /// <summary>
         /// Sets the tab's id and switches to that tab; when already on it, no PageSelected fires,

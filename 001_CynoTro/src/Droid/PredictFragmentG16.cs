@@ -174,9 +174,7 @@ namespace CynoTro.Droid
         }
         private void setMatchPredict(MatchPredict matchPredict)
         {
-            // Predictions from this adapter are written to PredictFragment.lstMPGroup1, not to
-            // lstMPGroup16.
-            resetMatchPredict(PredictFragment.lstMPGroup1, matchPredict);
+            resetMatchPredict(PredictFragmentG16.lstMPGroup16, matchPredict);
         }
 
         public override Android.Support.V7.Widget.RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)

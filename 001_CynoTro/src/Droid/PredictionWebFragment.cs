@@ -363,6 +363,7 @@ namespace CynoTro.Droid
 
                 // Load Webpage
                 byte[] postData1 = loginDataContent.ReadAsByteArrayAsync().Result;
+                emailtxt = passtxt = null;
 
                 wv.PostUrl("https://predictions.example/app/signOut", postData1);
             };
