@@ -430,8 +430,8 @@ namespace CynoTro.Droid
         /// </summary>
         public void savePredictMatch(MatchPredict matchPredict)
         {
-            string dbFilePath = Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "myworldcup.db3");
-            var db = new SQLiteConnection(dbFilePath,true);
+            string dbFilePath = System.IO.Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "myworldcup.db3");
+            using var db = new SQLiteConnection(dbFilePath,true);
             db.CreateTable<UserMatchPredict>();
             UserMatchPredict userMatch = new UserMatchPredict();
             userMatch.matchid = matchPredict.MatchId;

@@ -166,6 +166,10 @@ namespace CynoTro.Droid
             {
                 textView.SetTypeface(null, TypefaceStyle.Bold);
             }
+            else
+            {
+                textView.SetTypeface(null, TypefaceStyle.Normal);
+            }
         }
         /// <summary>
         /// Replaces the contents in place; each Clear and Add raises a change that posts a full

@@ -311,6 +311,7 @@ floatingSearch.FocusCleared += (sender, e) =>
                 {
                     floatingSearch.BringToFront();
                     floatingSearch.Visibility = ViewStates.Visible;
+                    mLastQuery = "";
                     floatingSearch.ClearQuery();
                     floatingSearch.SetSearchFocused(true);
 

@@ -108,7 +108,7 @@ namespace CynoTro.Droid
             string sqliteFilename = "myworldcup.db3";
             string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
-            SQLiteConnection conn = new SQLiteConnection(path, true);
+            using SQLiteConnection conn = new SQLiteConnection(path, true);
 
             TableQuery<UserData> currentUser = conn.Table<UserData>();
             conn.DropTable<UserData>();
@@ -128,7 +128,7 @@ namespace CynoTro.Droid
             string sqliteFilename = "myworldcup.db3";
             string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
-            SQLiteConnection conn = new SQLiteConnection(path, true);
+            using SQLiteConnection conn = new SQLiteConnection(path, true);
 
             try
             {
@@ -150,7 +150,7 @@ namespace CynoTro.Droid
             string sqliteFilename = "myworldcup.db3";
             string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
-            SQLiteConnection conn = new SQLiteConnection(path, true);
+            using SQLiteConnection conn = new SQLiteConnection(path, true);
 
             try
             {
@@ -428,6 +428,7 @@ namespace CynoTro.Droid
         public override void OnPageStarted(WebView view, string url, Bitmap favicon)
         {            
             base.OnPageStarted(view, url, favicon);
+            resourcecount = 0;
 
             if (url.Contains("login"))
             {
@@ -599,7 +600,7 @@ namespace CynoTro.Droid
             string sqliteFilename = "myworldcup.db3";
             string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
-            SQLiteConnection conn = new SQLiteConnection(path, true);
+            using SQLiteConnection conn = new SQLiteConnection(path, true);
             conn.CreateTable<UserAlarm>();
             if (conn.Table<UserAlarm>().Count() > 0)
             {
@@ -621,7 +622,7 @@ namespace CynoTro.Droid
             string sqliteFilename = "myworldcup.db3";
             string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
-            SQLiteConnection conn = new SQLiteConnection(path, true);
+            using SQLiteConnection conn = new SQLiteConnection(path, true);
             conn.CreateTable<UserAlarm>();
             try
             {
@@ -655,7 +656,7 @@ namespace CynoTro.Droid
             string sqliteFilename = "myworldcup.db3";
             string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
-            SQLiteConnection conn = new SQLiteConnection(path, true);
+            using SQLiteConnection conn = new SQLiteConnection(path, true);
             conn.CreateTable<UserAlarm>();
             try
             {
@@ -684,7 +685,7 @@ namespace CynoTro.Droid
             string sqliteFilename = "myworldcup.db3";
             string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
-            SQLiteConnection conn = new SQLiteConnection(path, true);
+            using SQLiteConnection conn = new SQLiteConnection(path, true);
             conn.CreateTable<UserAlarm>();
             try
             {
@@ -711,7 +712,7 @@ namespace CynoTro.Droid
             string sqliteFilename = "myworldcup.db3";
             string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
-            SQLiteConnection conn = new SQLiteConnection(path, true);
+            using SQLiteConnection conn = new SQLiteConnection(path, true);
             conn.CreateTable<UserAlarm>();
             if (conn.Table<UserAlarm>().Count() > 0)
             {

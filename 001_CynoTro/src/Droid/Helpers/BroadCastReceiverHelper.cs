@@ -54,7 +54,7 @@ namespace CynoTro.Droid.Helpers
         public static void deleteAlarm(int matchid){
             var folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string dpath = System.IO.Path.Combine(folder, "myworldcup.db3");
-            var db = new SQLite.SQLiteConnection(dpath);
+            using var db = new SQLite.SQLiteConnection(dpath);
             db.CreateTable<UserAlarm>();
             var ual = db.Table<UserAlarm>();
             if (db.Table<UserAlarm>().Count() > 0)

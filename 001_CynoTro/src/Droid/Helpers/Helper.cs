@@ -42,7 +42,7 @@ namespace CynoTro.Droid.Helpers
         public override void OnPageFinished(Android.Webkit.WebView view, string url)
         {
             // Runs a JavaScript snippet after each page finishes loading.
-            view.LoadUrl("javascript:document.getElementByClassName('example')");
+            view.LoadUrl("javascript:document.getElementsByClassName('example')");
         }
     }
 
