@@ -132,6 +132,10 @@ namespace CynoTro.Tests
             Assert.False(Shown("loginpanel"));
             Assert.Equal("Dashboard - Predictions", Web.Title);
             Assert.Empty(Device.Dialogs);
+            // The app's database keeps the user's email, not the password (it is in SecureStorage).
+            var db = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "myworldcup.db3");
+            using (var conn = new SQLite.SQLiteConnection(db, true))
+                Assert.Null(Assert.Single(conn.Table<CynoTro.Helpers.UserData>().ToList(), u => u.UserEmail == email).UserPassword);
 
             Start(keepStoredUser: true);
             Assert.True(Shown("webpanel"));

@@ -23,6 +23,7 @@ using Plugin.Share.Abstractions;
 using Android.Gms.Common;
 using SQLite;
 using System.IO;
+using Xamarin.Essentials;
 
 namespace CynoTro.Droid
 {
@@ -118,7 +119,7 @@ namespace CynoTro.Droid
             {
                 UserData currentuser = new UserData();
                 currentuser.UserEmail = PredictionWebFragment.emailtxt;
-                currentuser.UserPassword = PredictionWebFragment.passtxt;
+                SecureStorage.SetAsync("UserPassword", PredictionWebFragment.passtxt).Wait();
                 conn.Insert(currentuser);
             }
         }
@@ -137,7 +138,7 @@ namespace CynoTro.Droid
                 foreach (UserData userdata in usertq)
                 {
                     PredictionWebFragment.emailtxt = userdata.UserEmail;
-                    PredictionWebFragment.passtxt = userdata.UserPassword;
+                    PredictionWebFragment.passtxt = SecureStorage.GetAsync("UserPassword").Result;
                 }
             }
             catch (Exception )
@@ -156,6 +157,7 @@ namespace CynoTro.Droid
             {
                 TableQuery<UserData> usertq = conn.Table<UserData>();
                 conn.DropTable<UserData>();
+                SecureStorage.Remove("UserPassword");
             }
             catch (Exception)
             {
