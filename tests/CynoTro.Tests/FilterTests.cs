@@ -45,6 +45,12 @@ namespace CynoTro.Tests
             Show(StadiumFragment.NewInstance());
             Assert.Equal(6, Search("SearchView", "stadiumRecyclerview", "stadiumtitle", "ARENA").Length);
             Assert.Equal(new[] { "Kazan Arena" }, Search("SearchView", "stadiumRecyclerview", "stadiumtitle", "id=5"));
+            // Once its view is destroyed, the list no longer follows the app-wide venues.
+            var list = (Android.Support.V7.Widget.RecyclerView)Device.Find("stadiumRecyclerview");
+            Device.Reset();
+            Device.Run(() => App.venudata.Stadiums.Clear());
+            Device.Idle();
+            Assert.Single(list.Rows);
         }
     }
 }

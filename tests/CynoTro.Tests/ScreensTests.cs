@@ -39,6 +39,7 @@ namespace CynoTro.Tests
         public void NewsShowsTilesSearchesReloadsAndOpensAnItem()
         {
             Show(BrowseFragment.NewInstance());
+            var list = (RecyclerView)Device.Find("BrowseItemsRecyclerView");
 
             Assert.Equal(8, Rows("BrowseItemsRecyclerView"));
             Assert.Equal(new[] { "Russia thrash Saudi Arabia in the opening match", "14 Jun 2018", "https://worldcupapp.example/backend/images/news_opening.png" },
@@ -62,6 +63,12 @@ namespace CynoTro.Tests
             Device.Tap("BrowseItemsRecyclerView", 1);
             Assert.IsType<BrowseItemDetailActivity>(Device.Top);
             Assert.Equal("Late header gives Uruguay win over Egypt", Text("itemdetails_title"));
+
+            // Once its view is destroyed, the list no longer follows the app-wide news.
+            Device.Reset();
+            Device.Run(() => App.newsdata.News.Clear());
+            Device.Idle();
+            Assert.Equal(8, list.Rows.Count);
         }
 
         [Fact]

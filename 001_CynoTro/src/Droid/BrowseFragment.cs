@@ -113,6 +113,12 @@ namespace CynoTro.Droid
 
             adapter.ItemClick -= Adapter_ItemClick;
         }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            adapter.Release();
+        }
         /// <summary>
         /// Open news details
         /// </summary>

@@ -94,6 +94,8 @@ namespace CynoTro.Droid
             activity.RunOnUiThread(NotifyDataSetChanged);
         }
 
+        public void Release() => viewModel.News.CollectionChanged -= fc;
+
     }
 
     public class MyViewHolder : RecyclerView.ViewHolder

@@ -24,7 +24,7 @@ namespace CynoTro.Droid
         {
             this.viewModel = viewModel;
             this.activity = activity;
-            // The adapter stays subscribed for its lifetime, since the handler is never removed.
+            // The adapter stays subscribed until Release, when the fragment's view is destroyed.
             viewModel.Picture.CollectionChanged += OnPicturesChanged;
         }
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -53,6 +53,7 @@ namespace CynoTro.Droid
             // notified on it.
             activity.RunOnUiThread(NotifyDataSetChanged);
         }
+        public void Release() => viewModel.Picture.CollectionChanged -= OnPicturesChanged;
 
     }
     public class GalViewHolder : RecyclerView.ViewHolder

@@ -92,6 +92,11 @@ namespace CynoTro.Droid
             refresher.Refresh -= Refresher_Refresh;
             adapter.ItemClick -= Adapter_ItemClick;
         }
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            adapter.Release();
+        }
         private void Adapter_ItemClick(object sender, RecyclerClickEventArgs e)
         {
             var item = ViewModel.Picture[e.Position];

@@ -100,6 +100,12 @@ namespace CynoTro.Droid
             adapter.ItemClick -= Adapter1_ItemClick;
         }
 
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            adapter.Release();
+        }
+
         private void Adapter1_ItemClick(object sender, RecyclerClickEventArgs e)
         {
             // e.Position indexes the currently shown list, which may be a filtered subset after a

@@ -21,6 +21,7 @@ namespace CynoTro.Droid
         /// </summary>
         StadiumViewModel currentViewModel;
         private Activity activity;
+        System.Collections.Specialized.NotifyCollectionChangedEventHandler changed;
 
         public StadiumsAdapter(Activity activity, StadiumViewModel viewModel)
         {
@@ -29,7 +30,7 @@ namespace CynoTro.Droid
             this.activity = activity;
 
             // Collection changes may arrive off the UI thread, so the refresh is posted to it.
-            this.viewModel.Stadiums.CollectionChanged +=
+            this.viewModel.Stadiums.CollectionChanged += changed =
                 (sender, args) => { this.activity.RunOnUiThread(() => { NotifyDataSetChanged(); }); };
         }
 
@@ -84,6 +85,8 @@ namespace CynoTro.Droid
             // A new filter instance is created on every access.
             get { return VenueFilter.newInstance(currentViewModel, this); }
         }
+
+        public void Release() => viewModel.Stadiums.CollectionChanged -= changed;
 
     }
 }
