@@ -22,13 +22,15 @@ namespace CynoTro.Droid.Fragments
         string imgurl;
 
         /// <summary>
-        /// A constructor with arguments is not used when the system recreates the fragment, so
-        /// title and imgurl are set only for instances built by this code.
+        /// The system recreates the fragment through the parameterless constructor, so title and
+        /// imgurl travel in Arguments, which it restores, and OnCreate reads them back.
         /// </summary>
+        public SliderFragment() { }
         public SliderFragment(string title, string imgurl)
         {
-            this.title = title;
-            this.imgurl = imgurl;
+            Arguments = new Bundle();
+            Arguments.PutString("title", title);
+            Arguments.PutString("imgurl", imgurl);
         }
         public void BecameVisible()
         {
@@ -36,7 +38,8 @@ namespace CynoTro.Droid.Fragments
 
         public override void OnCreate(Bundle savedInstanceState)
         {
-
+            title = Arguments.GetString("title");
+            imgurl = Arguments.GetString("imgurl");
             base.OnCreate(savedInstanceState);
         }
 

@@ -25,13 +25,16 @@ namespace CynoTro.Droid.Fragments
 
 
         /// <summary>
-        /// A constructor with arguments is not used when the system recreates the fragment, so
-        /// these fields are set only for instances built by this code.
+        /// The system recreates the fragment through the parameterless constructor, so title and
+        /// imgurl travel in Arguments, which it restores, and OnCreate reads them back; context is
+        /// then the attached activity.
         /// </summary>
+        public VideoFragment() { }
         public VideoFragment(Context context, string title, string imgurl)
         {
-            this.title = title;
-            this.imgurl = imgurl;
+            Arguments = new Bundle();
+            Arguments.PutString("title", title);
+            Arguments.PutString("imgurl", imgurl);
             this.context = context;
         }
         public void BecameVisible()
@@ -40,7 +43,8 @@ namespace CynoTro.Droid.Fragments
 
         public override void OnCreate(Bundle savedInstanceState)
         {
-
+            title = Arguments.GetString("title");
+            imgurl = Arguments.GetString("imgurl");
             base.OnCreate(savedInstanceState);
         }
 
@@ -50,9 +54,9 @@ namespace CynoTro.Droid.Fragments
             View view = inflater.Inflate(Resource.Layout.fragment_video, container, false);
             vdoV = view.FindViewById<VideoView>(Resource.Id.videoView);
             playBtn = view.FindViewById<Button>(Resource.Id.playbtm);
-            // Uses the Context passed to the constructor rather than the one the fragment is
-            // attached to.
-            MediaController mediaController = new MediaController(context);
+            // Uses the Context passed to the constructor, else (when recreated) the one the fragment
+            // is attached to.
+            MediaController mediaController = new MediaController(context ?? Activity);
 
             view.FindViewById<TextView>(Resource.Id.textView2).SetText(title, TextView.BufferType.Normal);
             vdoV.SetVideoURI(Android.Net.Uri.Parse(imgurl));
