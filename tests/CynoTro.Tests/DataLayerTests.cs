@@ -160,10 +160,8 @@ namespace CynoTro.Tests
         public async Task StartupDataTokenAndBrowserReachTheirPlaces()
         {
             var primary = await App.getinitialdata();
-            Store.sendFCMidAsync(true, "token-1", "device-1");
+            await Store.sendFCMidAsync(true, "token-1", "device-1");
             new AboutViewModel().OpenWebCommand.Execute(null);
-            for (var waited = 0; server.FcmToken("device-1") == null && waited < 5000; waited += 10)
-                await Task.Delay(10);
 
             Assert.Equal("https://worldcupapp.example/backend/api_tormetro", primary.BackendURL);
             Assert.Equal("token-1", server.FcmToken("device-1"));
