@@ -32,7 +32,7 @@ namespace CynoTro.Droid
             this.activity = activity;
             // Any change to News redraws the whole list, marshalled to the UI thread because
             // changes may come from other threads.
-            this.viewModel.News.CollectionChanged += fc;
+            this.viewModel.News.CollectionChanged += News_CollectionChanged;
         }
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
@@ -50,11 +50,11 @@ namespace CynoTro.Droid
             News ni = viewModel.News[position];
 
             // The font asset is loaded again on every bind.
-            Typeface ubxFont = Typeface.CreateFromAsset(activity.Assets,
+            Typeface titleFont = Typeface.CreateFromAsset(activity.Assets,
 "Cuprum-Bold.ttf");
 
             MyViewHolder vh = holder as MyViewHolder;
-            vh.TextView.Typeface = ubxFont;
+            vh.TextView.Typeface = titleFont;
             // Title must be non-null or Trim throws.
             vh.TextView.Text = ni.Title.Trim();
             vh.DetailTextView.Text = ni.PubDate;
@@ -89,12 +89,12 @@ namespace CynoTro.Droid
             }
         }
 
-        private void fc(object sender, NotifyCollectionChangedEventArgs args)
+        private void News_CollectionChanged(object sender, NotifyCollectionChangedEventArgs args)
         {
             activity.RunOnUiThread(NotifyDataSetChanged);
         }
 
-        public void Release() => viewModel.News.CollectionChanged -= fc;
+        public void Release() => viewModel.News.CollectionChanged -= News_CollectionChanged;
 
     }
 

@@ -45,7 +45,7 @@ namespace CynoTro.Droid
             this.seq = seq;
             // Any change to the fixture collection redraws the list, so filtering by refilling the
             // collection updates the view without further calls.
-            viewModel.Fixtures.CollectionChanged += fl;
+            viewModel.Fixtures.CollectionChanged += Fixtures_CollectionChanged;
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -180,7 +180,7 @@ namespace CynoTro.Droid
 
         }
 
-        void fl(object sender, NotifyCollectionChangedEventArgs args)
+        void Fixtures_CollectionChanged(object sender, NotifyCollectionChangedEventArgs args)
 		{
             activity.RunOnUiThread(NotifyDataSetChanged);
 		}
@@ -205,11 +205,11 @@ namespace CynoTro.Droid
                     return FilterHelper.newInstance(currentViewModel, this);
                 } else if (this.seq == 2)
                 {
-                    return FilterHelperalarm1.newInstance(currentViewModel, this);
+                    return SetAlarmFilter.newInstance(currentViewModel, this);
                 }
                 else
                 {
-                    return FilterHelperalarm2.newInstance(currentViewModel, this);
+                    return MyAlarmsFilter.newInstance(currentViewModel, this);
                 }
             }
         }

@@ -299,11 +299,11 @@ namespace CynoTro.Droid
             grpRankPredict.Team2Point = 0;
             grpRankPredict.Team3Point = 0;
             grpRankPredict.Team4Point = 0;
-            string econiistname, econiistname1;
+            string team1name, team2name;
             foreach(MatchPredict matchPredict in lstMP)
             {
-                econiistname = this.getMatch(matchPredict.MatchId).Team1Name;
-                econiistname1 = this.getMatch(matchPredict.MatchId).Team2Name;
+                team1name = this.getMatch(matchPredict.MatchId).Team1Name;
+                team2name = this.getMatch(matchPredict.MatchId).Team2Name;
                 // A winner name that matches none of the four teams adds no points. The else-if
                 // chain credits at most one team for each win.
                 if (!matchPredict.Draw && matchPredict.WinTeamName.Trim()!="")
@@ -327,19 +327,19 @@ namespace CynoTro.Droid
                 }
                 else if (matchPredict.Draw)
                 {
-                    if (grpRankPredict.Team1Name.ToUpper().Trim() == econiistname.ToUpper().Trim() || grpRankPredict.Team1Name.ToUpper().Trim() == econiistname1.ToUpper().Trim())
+                    if (grpRankPredict.Team1Name.ToUpper().Trim() == team1name.ToUpper().Trim() || grpRankPredict.Team1Name.ToUpper().Trim() == team2name.ToUpper().Trim())
                     {
                         grpRankPredict.Team1Point = grpRankPredict.Team1Point + 1;
                     }
-                    if (grpRankPredict.Team2Name.ToUpper().Trim() == econiistname.ToUpper().Trim() || grpRankPredict.Team2Name.ToUpper().Trim() == econiistname1.ToUpper().Trim())
+                    if (grpRankPredict.Team2Name.ToUpper().Trim() == team1name.ToUpper().Trim() || grpRankPredict.Team2Name.ToUpper().Trim() == team2name.ToUpper().Trim())
                     {
                         grpRankPredict.Team2Point = grpRankPredict.Team2Point + 1;
                     }
-                    if (grpRankPredict.Team3Name.ToUpper().Trim() == econiistname.ToUpper().Trim() || grpRankPredict.Team3Name.ToUpper().Trim() == econiistname1.ToUpper().Trim())
+                    if (grpRankPredict.Team3Name.ToUpper().Trim() == team1name.ToUpper().Trim() || grpRankPredict.Team3Name.ToUpper().Trim() == team2name.ToUpper().Trim())
                     {
                         grpRankPredict.Team3Point = grpRankPredict.Team3Point + 1;
                     }
-                    if (grpRankPredict.Team4Name.ToUpper().Trim() == econiistname.ToUpper().Trim() || grpRankPredict.Team4Name.ToUpper().Trim() == econiistname1.ToUpper().Trim())
+                    if (grpRankPredict.Team4Name.ToUpper().Trim() == team1name.ToUpper().Trim() || grpRankPredict.Team4Name.ToUpper().Trim() == team2name.ToUpper().Trim())
                     {
                         grpRankPredict.Team4Point = grpRankPredict.Team4Point + 1;
                     }

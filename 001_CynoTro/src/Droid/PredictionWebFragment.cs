@@ -201,7 +201,7 @@ namespace CynoTro.Droid
             wv = view.FindViewById<WebView>(Resource.Id.webView1);
 
 
-            wv.SetWebViewClient(new WebViewClientClass2(webpanel, navpanel, loginpanel, regpanel));
+            wv.SetWebViewClient(new PredictionWebViewClient(webpanel, navpanel, loginpanel, regpanel));
            
 
             wv.ClearCache(true);
@@ -409,18 +409,18 @@ namespace CynoTro.Droid
     }
 
 
-    public class WebViewClientClass2 : WebViewClient
+    public class PredictionWebViewClient : WebViewClient
     {
         ProgressDialog pdiag;
         int resourcecount;
 
         LinearLayout webpanel, loginpanel, navpanel, regpanel;
-        public WebViewClientClass2(LinearLayout linearLayout1, LinearLayout linearLayout2, LinearLayout linearLayout3, LinearLayout linearLayout4)
+        public PredictionWebViewClient(LinearLayout webpanel, LinearLayout navpanel, LinearLayout loginpanel, LinearLayout regpanel)
         {
-            webpanel = linearLayout1;
-            navpanel = linearLayout2;
-            loginpanel = linearLayout3;
-            regpanel = linearLayout4;
+            this.webpanel = webpanel;
+            this.navpanel = navpanel;
+            this.loginpanel = loginpanel;
+            this.regpanel = regpanel;
             
         }
         public override void OnReceivedLoginRequest(WebView view, string realm, string account, string args)

@@ -82,7 +82,7 @@ namespace CynoTro.Droid
             // Handlers are attached here and detached in OnStop so each start/stop pair adds
             // exactly one subscription.
             refresher.Refresh += Refresher_Refresh;
-            adapter.ItemClick += Adapter1_ItemClick;
+            adapter.ItemClick += Adapter_ItemClick;
 
             // Loads only when nothing is held yet, so returning to the fragment does not refetch.
             if (ViewModel.Stadiums.Count == 0)
@@ -97,7 +97,7 @@ namespace CynoTro.Droid
             base.OnStop();
 
             refresher.Refresh -= Refresher_Refresh;
-            adapter.ItemClick -= Adapter1_ItemClick;
+            adapter.ItemClick -= Adapter_ItemClick;
         }
 
         public override void OnDestroyView()
@@ -106,7 +106,7 @@ namespace CynoTro.Droid
             adapter.Release();
         }
 
-        private void Adapter1_ItemClick(object sender, RecyclerClickEventArgs e)
+        private void Adapter_ItemClick(object sender, RecyclerClickEventArgs e)
         {
             // e.Position indexes the currently shown list, which may be a filtered subset after a
             // search.

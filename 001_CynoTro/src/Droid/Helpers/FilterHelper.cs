@@ -30,18 +30,18 @@ namespace CynoTro.Droid.Helpers
     }
 
     /// <summary>Filters SetAlarmActivity's list (matches without an alarm), by the fixture rules.</summary>
-    class FilterHelperalarm1 : FilterHelper
+    class SetAlarmFilter : FilterHelper
     {
-        FilterHelperalarm1(FixtureViewModel viewModel, FixtureItemsAdapter adapter) : base(viewModel, adapter) { }
+        SetAlarmFilter(FixtureViewModel viewModel, FixtureItemsAdapter adapter) : base(viewModel, adapter) { }
 
-        public static new Filter newInstance(FixtureViewModel viewModel, FixtureItemsAdapter adapter) => new FilterHelperalarm1(viewModel, adapter);
+        public static new Filter newInstance(FixtureViewModel viewModel, FixtureItemsAdapter adapter) => new SetAlarmFilter(viewModel, adapter);
     }
 
     /// <summary>Filters MyAlarms' list (matches with an alarm), by the fixture rules.</summary>
-    class FilterHelperalarm2 : FilterHelper
+    class MyAlarmsFilter : FilterHelper
     {
-        FilterHelperalarm2(FixtureViewModel viewModel, FixtureItemsAdapter adapter) : base(viewModel, adapter) { }
+        MyAlarmsFilter(FixtureViewModel viewModel, FixtureItemsAdapter adapter) : base(viewModel, adapter) { }
 
-        public static new Filter newInstance(FixtureViewModel viewModel, FixtureItemsAdapter adapter) => new FilterHelperalarm2(viewModel, adapter);
+        public static new Filter newInstance(FixtureViewModel viewModel, FixtureItemsAdapter adapter) => new MyAlarmsFilter(viewModel, adapter);
     }
 }
