@@ -175,7 +175,7 @@ namespace CynoTro.Droid
 			viewModel.Fixtures.Clear();
             foreach (var o in filtered)
             {
-				viewModel.Fixtures.Add((Fixture)o);
+				viewModel.Fixtures.Add(o);
             }
 
         }

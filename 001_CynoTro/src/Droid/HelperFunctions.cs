@@ -96,8 +96,7 @@ namespace CynoTro.Droid
 
         public static string getdeviceid(Context context)
         {
-            // "phone" is the TelephonyManager service name.
-            var telephone_manager = (TelephonyManager)context.GetSystemService("phone");
+            var telephone_manager = (TelephonyManager)context.GetSystemService(Context.TelephonyService);
             string deviceid = telephone_manager.DeviceId;
             return deviceid;
         }
@@ -120,7 +119,6 @@ namespace CynoTro.Droid
         /// </summary>
         public static long SetMinDate()
         {
-            DateTime dt = DateTime.Now;
             Calendar date = Calendar.Instance;
             date.Set(DateTime.Now.Year,
                       DateTime.Now.Month - 1,

@@ -544,16 +544,16 @@ floatingSearch.FocusCleared += (sender, e) =>
             {
 
                 case 1:
-                    fragments.Add((Android.Support.V4.App.Fragment)GroupsFragment.NewInstance());
+                    fragments.Add(GroupsFragment.NewInstance());
                     return GroupsFragment.NewInstance();
                 case 0:
-                    fragments.Add((Android.Support.V4.App.Fragment)FixtureFragment.NewInstance());
+                    fragments.Add(FixtureFragment.NewInstance());
                     return FixtureFragment.NewInstance();
                 case 2:
-                    fragments.Add((Android.Support.V4.App.Fragment)PredictionWebFragment.NewInstance());
+                    fragments.Add(PredictionWebFragment.NewInstance());
                     return PredictionWebFragment.NewInstance();
                 case 3:
-                    fragments.Add((Android.Support.V4.App.Fragment)StadiumFragment.NewInstance());
+                    fragments.Add(StadiumFragment.NewInstance());
                     return StadiumFragment.NewInstance();
 
             }

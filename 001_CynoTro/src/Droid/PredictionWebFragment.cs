@@ -111,7 +111,6 @@ namespace CynoTro.Droid
             string path = System.IO.Path.Combine(folderPath, sqliteFilename);
             using SQLiteConnection conn = new SQLiteConnection(path, true);
 
-            TableQuery<UserData> currentUser = conn.Table<UserData>();
             conn.DropTable<UserData>();
             conn.CreateTable<UserData>();
 
@@ -155,7 +154,6 @@ namespace CynoTro.Droid
 
             try
             {
-                TableQuery<UserData> usertq = conn.Table<UserData>();
                 conn.DropTable<UserData>();
                 SecureStorage.Remove("UserPassword");
             }
@@ -354,8 +352,6 @@ namespace CynoTro.Droid
                 wv.ClearCache(true);
                 wv.ClearHistory();
                 var cookieManager = CookieManager.Instance;
-                var cookie = cookieManager.GetCookie("https://predictions.example/app");
-
                 cookieManager.RemoveAllCookie();
                 Dictionary<string, string> postData = new Dictionary<string, string>();
                 postData.Add("email", emailtxt);
@@ -628,7 +624,6 @@ namespace CynoTro.Droid
             conn.CreateTable<UserAlarm>();
             try
             {
-                TableQuery<UserAlarm> musicTQ = conn.Table<UserAlarm>();
                 var query = conn.Query<UserAlarm>("SELECT * FROM UserMatchAlarm ");
 
                 foreach (var alarm in query)
@@ -662,7 +657,6 @@ namespace CynoTro.Droid
             conn.CreateTable<UserAlarm>();
             try
             {
-                TableQuery<UserAlarm> musicTQ = conn.Table<UserAlarm>();
                 var query = conn.Query<UserAlarm>("SELECT * FROM UserMatchAlarm WHERE matchid = ?", matchid);
                 
                 foreach (var alarm in query)
@@ -691,7 +685,6 @@ namespace CynoTro.Droid
             conn.CreateTable<UserAlarm>();
             try
             {
-                TableQuery<UserAlarm> musicTQ = conn.Table<UserAlarm>();
                 var query = conn.Query<UserAlarm>("SELECT * FROM UserMatchAlarm WHERE matchid = ?", matchid);
 
                 if (query.Count > 0)

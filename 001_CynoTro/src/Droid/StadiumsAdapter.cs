@@ -76,7 +76,7 @@ namespace CynoTro.Droid
             viewModel.Stadiums.Clear();
             foreach (var item in filtered)
             {
-                viewModel.Stadiums.Add(item as Stadium);
+                viewModel.Stadiums.Add(item);
             }
         }
 

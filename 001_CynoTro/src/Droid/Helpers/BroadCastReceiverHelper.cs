@@ -56,7 +56,6 @@ namespace CynoTro.Droid.Helpers
             string dpath = System.IO.Path.Combine(folder, "myworldcup.db3");
             using var db = new SQLite.SQLiteConnection(dpath);
             db.CreateTable<UserAlarm>();
-            var ual = db.Table<UserAlarm>();
             if (db.Table<UserAlarm>().Count() > 0)
             {
                 db.Delete<UserAlarm>(matchid);
