@@ -36,10 +36,10 @@ namespace CynoTro.Droid
         Fixture item;
         int seq = 1;
 
-        public FixtureItemsAdapter(Activity activity, FixtureViewModel viewModel1, bool nostadium, int seq)
+        public FixtureItemsAdapter(Activity activity, FixtureViewModel viewModel, bool nostadium, int seq)
         {
-            viewModel = viewModel1;
-            currentViewModel = viewModel1;
+            this.viewModel = viewModel;
+            currentViewModel = viewModel;
             this.activity = activity;
             this.nostadium = nostadium;
             this.seq = seq;
@@ -89,7 +89,7 @@ namespace CynoTro.Droid
             itemHolder.stadium.Text = item.Stadium;
 			itemHolder.team1.Text = item.Team1Name;
 			itemHolder.team2.Text = item.Team2Name;
-			itemHolder.getd = dt;
+			itemHolder.kickoff = dt;
 
 
 

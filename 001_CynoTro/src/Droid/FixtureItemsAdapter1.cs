@@ -65,10 +65,10 @@ namespace CynoTro.Droid
         TextView textView2;
         TextView textView3;
         TextView textView4;
-        public FixtureItemsAdapter1(Activity activity, FixtureViewModel viewModel1,string grp,View view)
+        public FixtureItemsAdapter1(Activity activity, FixtureViewModel viewModel,string grp,View view)
         {
             this.view = view;
-			viewModel = viewModel1;
+			this.viewModel = viewModel;
             this.activity = activity;
             this.grp = grp;
             lstselected1 = new List<bool>(6) { false, false, false, false, false, false };

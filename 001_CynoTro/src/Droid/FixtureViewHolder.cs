@@ -29,7 +29,7 @@ namespace CynoTro.Droid
 		public FloatingActionButton fabBell { get; set; }
         public FloatingActionButton fabBellRed { get; set; }
         public FixtureViewModel fixVM { get; set; }
-		public DateTime getd { get; set; }
+		public DateTime kickoff { get; set; }
         public bool alarmed { get; set; }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace CynoTro.Droid
 
 			// The last argument tells the dialog whether it is editing an existing alarm (true) or
 			// adding one.
-			var dialog = new Helpers.CustomDialog(this.activity, item, this.dateTxt.Text, this.timeTxt.Text, this.getd,
+			var dialog = new Helpers.CustomDialog(this.activity, item, this.dateTxt.Text, this.timeTxt.Text, this.kickoff,
 												  this.alarmed, false);
 			dialog.Dismissed += (s, ev) =>
             {
@@ -125,7 +125,7 @@ namespace CynoTro.Droid
 			var pos = (int)(sender as FloatingActionButton).Tag;
 			var item = fixVM.Fixtures[pos];
 
-			var dialog = new Helpers.CustomDialog(this.activity, item, this.dateTxt.Text, this.timeTxt.Text, this.getd, this.alarmed, true);
+			var dialog = new Helpers.CustomDialog(this.activity, item, this.dateTxt.Text, this.timeTxt.Text, this.kickoff, this.alarmed, true);
 			dialog.Dismissed += (s, ev) =>
 			{
 				if (ev.alarmed)

@@ -35,7 +35,7 @@ namespace CynoTro.Droid
         /// Looks up every child view once, so binding does not repeat FindViewById. The layout must
         /// contain all the listed ids.
         /// </summary>
-        public FixtureViewHolder1(View itemView,Activity activity,FixtureViewModel fixVMd) : base(itemView)
+        public FixtureViewHolder1(View itemView,Activity activity,FixtureViewModel fixVM) : base(itemView)
 		{
 			this.dateTxt = itemView.FindViewById<TextView>(Resource.Id.dateTxt);
 			this.team1 = itemView.FindViewById<TextView>(Resource.Id.team1);
@@ -51,7 +51,7 @@ namespace CynoTro.Droid
             // Placeholder tag. OnBindViewHolder overwrites it with the int position that the
             // adapter's handlers cast and use as an index.
             this.win1card.Tag = "0";
-            this.fixVM = fixVMd;
+            this.fixVM = fixVM;
             this.activity = activity;
         }
     }

@@ -32,10 +32,10 @@ namespace CynoTro.Droid
         /// one row.
         /// </summary>
         Group item;
-        public GroupItemsAdapter(Activity activity, GroupViewModel viewModel1, bool nostadium)
+        public GroupItemsAdapter(Activity activity, GroupViewModel viewModel, bool nostadium)
         {
-            viewModel = viewModel1;
-            currentViewModel = viewModel1;
+            this.viewModel = viewModel;
+            currentViewModel = viewModel;
             this.activity = activity;
             this.nostadium = nostadium;
             viewModel.Groups.CollectionChanged += OnGroupsChanged;

@@ -141,12 +141,12 @@ namespace CynoTro.Droid
             return m;
         }
         private Android.App.Activity activity;
-        public FixtureItemsAdapter2(Android.App.Activity activity,FixtureViewModel viewModel1)
+        public FixtureItemsAdapter2(Android.App.Activity activity,FixtureViewModel viewModel)
         {
 
 
 
-            viewModel = viewModel1;
+            this.viewModel = viewModel;
             this.activity = activity;
             lstselected1 = new List<bool>();
             lstselected2 = new List<bool>();
