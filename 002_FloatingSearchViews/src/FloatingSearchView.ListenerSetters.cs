@@ -73,13 +73,13 @@ namespace FloatingSearchViews
 		/// Entry point from Java when a managed subclass overrides setOnBindSuggestionCallback. It
 		/// resolves both handles to managed objects and dispatches virtually, so the override runs.
 		/// </summary>
-		static void n_SetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native__callback)
+		static void n_SetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_callback)
 		{
 			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The callback handle is also fetched with DoNotTransfer because the Java caller still
 			// owns the reference. A null handle from Java gives a null callback here, and that
 			// null is passed straight on to the setter.
-			global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback callback = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback> (native__callback, JniHandleOwnership.DoNotTransfer);
+			global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback callback = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback> (native_callback, JniHandleOwnership.DoNotTransfer);
 			__this.SetOnBindSuggestionCallback (callback);
 		}
 #pragma warning restore 0169

@@ -298,10 +298,10 @@ namespace FloatingSearchViews.Suggestions
             return cb_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
         }
 
-        private static void n_SetOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native__callback)
+        private static void n_SetOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native_callback)
         {
             var __this = Java.Lang.Object.GetObject<SearchSuggestionsAdapter>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-            var callback = Java.Lang.Object.GetObject<IOnBindSuggestionCallback>(native__callback, JniHandleOwnership.DoNotTransfer);
+            var callback = Java.Lang.Object.GetObject<IOnBindSuggestionCallback>(native_callback, JniHandleOwnership.DoNotTransfer);
             __this.SetOnBindSuggestionCallback(callback);
         }
 
