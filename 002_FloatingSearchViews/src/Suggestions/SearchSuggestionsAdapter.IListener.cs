@@ -10,19 +10,19 @@ namespace FloatingSearchViews.Suggestions
 		/// The last Register argument names the invoker that wraps Java objects implementing
 		/// Listener.
 		/// </summary>
-		[Register("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener", "", "FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IListenerInvoker")]
+		[Register("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener", "", "FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IListenerInvoker")]
 		public interface IListener : IJavaObject, System.IDisposable
 		{
 			/// <summary>
 			/// Both callbacks carry the suggestion object, not a position.
 			/// </summary>
-			[Register("onItemSelected", "(Lcom/pelberen/floatingsearchview/suggestions/model/SearchSuggestion;)V", "GetOnItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_Handler:FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IListenerInvoker, FloatingSearchView")]
+			[Register("onItemSelected", "(Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;)V", "GetOnItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_Handler:FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IListenerInvoker, FloatingSearchView")]
 			void OnItemSelected(ISearchSuggestion item);
-			[Register("onMoveItemToSearchClicked", "(Lcom/pelberen/floatingsearchview/suggestions/model/SearchSuggestion;)V", "GetOnMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_Handler:FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IListenerInvoker, FloatingSearchView")]
+			[Register("onMoveItemToSearchClicked", "(Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;)V", "GetOnMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_Handler:FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IListenerInvoker, FloatingSearchView")]
 			void OnMoveItemToSearchClicked(ISearchSuggestion item);
 		}
 
-		[Register("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener", DoNotGenerateAcw = true)]
+		[Register("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener", DoNotGenerateAcw = true)]
 		internal class IListenerInvoker : Java.Lang.Object, IListener
 		{
 			private IntPtr class_ref;
@@ -43,7 +43,7 @@ namespace FloatingSearchViews.Suggestions
 			private static IntPtr Validate(IntPtr handle)
 			{
 				if (!JNIEnv.IsInstanceOf(handle, java_class_ref))
-					throw new System.InvalidCastException($"Unable to convert instance of type '{JNIEnv.GetClassNameFromInstance(handle)}' to type 'com.pelberen.floatingsearchview.suggestions.SearchSuggestionsAdapter.Listener'.");
+					throw new System.InvalidCastException($"Unable to convert instance of type '{JNIEnv.GetClassNameFromInstance(handle)}' to type 'com.arlib.floatingsearchview.suggestions.SearchSuggestionsAdapter.Listener'.");
 				return handle;
 			}
 
@@ -65,51 +65,51 @@ namespace FloatingSearchViews.Suggestions
 			/// </summary>
 			public unsafe void OnItemSelected(ISearchSuggestion item)
 			{
-				if (id_onItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_ == IntPtr.Zero)
-					id_onItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_ = JNIEnv.GetMethodID(class_ref, "onItemSelected", "(Lcom/pelberen/floatingsearchview/suggestions/model/SearchSuggestion;)V");
+				if (id_onItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_ == IntPtr.Zero)
+					id_onItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_ = JNIEnv.GetMethodID(class_ref, "onItemSelected", "(Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;)V");
 				JValue* __args = stackalloc JValue[1];
 				__args[0] = new JValue(item);
-				JNIEnv.CallVoidMethod(((global::Java.Lang.Object)this).Handle, id_onItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_, __args);
+				JNIEnv.CallVoidMethod(((global::Java.Lang.Object)this).Handle, id_onItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_, __args);
 			}
 
 			public unsafe void OnMoveItemToSearchClicked(ISearchSuggestion item)
 			{
-				if (id_onMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_ == IntPtr.Zero)
-					id_onMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_ = JNIEnv.GetMethodID(class_ref, "onMoveItemToSearchClicked", "(Lcom/pelberen/floatingsearchview/suggestions/model/SearchSuggestion;)V");
+				if (id_onMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_ == IntPtr.Zero)
+					id_onMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_ = JNIEnv.GetMethodID(class_ref, "onMoveItemToSearchClicked", "(Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;)V");
 				JValue* __args = stackalloc JValue[1];
 				__args[0] = new JValue(item);
-				JNIEnv.CallVoidMethod(((global::Java.Lang.Object)this).Handle, id_onMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_, __args);
+				JNIEnv.CallVoidMethod(((global::Java.Lang.Object)this).Handle, id_onMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_, __args);
 			}
 
-			static Delegate cb_onItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_;
+			static Delegate cb_onItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_;
 #pragma warning disable 0169
-			static Delegate GetOnItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_Handler()
+			static Delegate GetOnItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_Handler()
 			{
-				if (cb_onItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_ == null)
-					cb_onItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_ = JNINativeWrapper.CreateDelegate((Action<IntPtr, IntPtr, IntPtr>)n_OnItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_);
-				return cb_onItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_;
+				if (cb_onItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_ == null)
+					cb_onItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_ = JNINativeWrapper.CreateDelegate((Action<IntPtr, IntPtr, IntPtr>)n_OnItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_);
+				return cb_onItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_;
 			}
 
 			/// <summary>
 			/// Java-to-managed entry point. Both references stay owned by Java, hence
 			/// DoNotTransfer.
 			/// </summary>
-			static void n_OnItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_(IntPtr jnienv, IntPtr native__this, IntPtr native_item)
+			static void n_OnItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_(IntPtr jnienv, IntPtr native__this, IntPtr native_item)
 			{
 				var __this = global::Java.Lang.Object.GetObject<SearchSuggestionsAdapter.IListener>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				var item = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.Suggestions.Models.ISearchSuggestion>(native_item, JniHandleOwnership.DoNotTransfer);
 				__this.OnItemSelected(item);
 			}
 
-			static Delegate cb_onMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_;
-			static Delegate GetOnMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_Handler()
+			static Delegate cb_onMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_;
+			static Delegate GetOnMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_Handler()
 			{
-				if (cb_onMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_ == null)
-					cb_onMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_ = JNINativeWrapper.CreateDelegate((Action<IntPtr, IntPtr, IntPtr>)n_OnMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_);
-				return cb_onMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_;
+				if (cb_onMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_ == null)
+					cb_onMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_ = JNINativeWrapper.CreateDelegate((Action<IntPtr, IntPtr, IntPtr>)n_OnMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_);
+				return cb_onMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_;
 			}
 
-			static void n_OnMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_(IntPtr jnienv, IntPtr native__this, IntPtr native_item)
+			static void n_OnMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_(IntPtr jnienv, IntPtr native__this, IntPtr native_item)
 			{
 				var __this = global::Java.Lang.Object.GetObject<SearchSuggestionsAdapter.IListener>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				var item = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.Suggestions.Models.ISearchSuggestion>(native_item, JniHandleOwnership.DoNotTransfer);
@@ -120,13 +120,13 @@ namespace FloatingSearchViews.Suggestions
 			/// <summary>
 			/// These method IDs are per instance because class_ref is per instance.
 			/// </summary>
-			IntPtr id_onItemSelected_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_;
-			IntPtr id_onMoveItemToSearchClicked_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_;
+			IntPtr id_onItemSelected_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_;
+			IntPtr id_onMoveItemToSearchClicked_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_;
 			/// <summary>
 			/// Resolved once when the type is initialised. It is used only for the instance check
 			/// in Validate.
 			/// </summary>
-			private static IntPtr java_class_ref = JNIEnv.FindClass("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener");
+			private static IntPtr java_class_ref = JNIEnv.FindClass("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener");
 
 			protected override IntPtr ThresholdClass
 			{
@@ -155,14 +155,14 @@ namespace FloatingSearchViews.Suggestions
 		/// A Java object whose callbacks raise .NET handlers, with the given sender as their first
 		/// argument.
 		/// </summary>
-		[Register("mono/com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter_ListenerImplementor")]
+		[Register("mono/com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter_ListenerImplementor")]
 		internal sealed class IListenerImplementor : Java.Lang.Object, IListener
 		{
 			private object sender;
 
 			public IListenerImplementor(object sender)
 				: base(
-					JNIEnv.StartCreateInstance("mono/com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter_ListenerImplementor", "()V"),
+					JNIEnv.StartCreateInstance("mono/com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter_ListenerImplementor", "()V"),
 					JniHandleOwnership.TransferLocalRef)
 			{
 				JNIEnv.FinishCreateInstance(Handle, "()V");

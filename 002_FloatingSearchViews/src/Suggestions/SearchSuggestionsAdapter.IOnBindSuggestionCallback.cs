@@ -18,7 +18,7 @@ namespace FloatingSearchViews.Suggestions
 			/// <summary>
 			/// Called for each bound row with its views, the suggestion and its position.
 			/// </summary>
-			[Register("onBindSuggestion", "(Landroid/view/View;Landroid/widget/ImageView;Landroid/widget/TextView;Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;I)V", "GetOnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_IHandler:FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IOnBindSuggestionCallbackInvoker, FloatingSearchView")]
+			[Register("onBindSuggestion", "(Landroid/view/View;Landroid/widget/ImageView;Landroid/widget/TextView;Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;I)V", "GetOnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_IHandler:FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/IOnBindSuggestionCallbackInvoker, FloatingSearchView")]
 			void OnBindSuggestion(View suggestionView, ImageView leftIcon, TextView textView, ISearchSuggestion item, int itemPosition);
 		}
 
@@ -66,8 +66,8 @@ namespace FloatingSearchViews.Suggestions
 			/// </summary>
 			public unsafe void OnBindSuggestion(View suggestionView, ImageView leftIcon, TextView textView, ISearchSuggestion item, int itemPosition)
 			{
-				if (id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I == IntPtr.Zero)
-					id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I = JNIEnv.GetMethodID(class_ref, "onBindSuggestion", "(Landroid/view/View;Landroid/widget/ImageView;Landroid/widget/TextView;Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;I)V");
+				if (id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I == IntPtr.Zero)
+					id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I = JNIEnv.GetMethodID(class_ref, "onBindSuggestion", "(Landroid/view/View;Landroid/widget/ImageView;Landroid/widget/TextView;Lcom/arlib/floatingsearchview/suggestions/model/SearchSuggestion;I)V");
 				// Five slots in signature order: row view, left icon, text view, suggestion,
 				// position.
 				JValue* __args = stackalloc JValue[5];
@@ -76,27 +76,27 @@ namespace FloatingSearchViews.Suggestions
 				__args[2] = new JValue(textView);
 				__args[3] = new JValue(item);
 				__args[4] = new JValue(itemPosition);
-				JNIEnv.CallVoidMethod(((global::Java.Lang.Object)this).Handle, id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I, __args);
+				JNIEnv.CallVoidMethod(((global::Java.Lang.Object)this).Handle, id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I, __args);
 			}
 
-			static Delegate cb_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I;
+			static Delegate cb_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I;
 #pragma warning disable 0169
 			/// <summary>
 			/// Reached only by name through Register, which is why the unused warnings are
 			/// silenced.
 			/// </summary>
-			static Delegate GetOnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_IHandler()
+			static Delegate GetOnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_IHandler()
 			{
-				if (cb_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I == null)
-					cb_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I = JNINativeWrapper.CreateDelegate((Action<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr, IntPtr, int>)n_OnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I);
-				return cb_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I;
+				if (cb_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I == null)
+					cb_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I = JNINativeWrapper.CreateDelegate((Action<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr, IntPtr, int>)n_OnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I);
+				return cb_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I;
 			}
 
 			/// <summary>
 			/// All four references still belong to the Java caller, so each is wrapped with
 			/// DoNotTransfer.
 			/// </summary>
-			static void n_OnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I(IntPtr jnienv, IntPtr native__this, IntPtr native_suggestionView, IntPtr native_leftIcon, IntPtr native_textView, IntPtr native_item, int itemPosition)
+			static void n_OnBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I(IntPtr jnienv, IntPtr native__this, IntPtr native_suggestionView, IntPtr native_leftIcon, IntPtr native_textView, IntPtr native_item, int itemPosition)
 			{
 				var __this = global::Java.Lang.Object.GetObject<SearchSuggestionsAdapter.IOnBindSuggestionCallback>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				var suggestionView = global::Java.Lang.Object.GetObject<global::Android.Views.View>(native_suggestionView, JniHandleOwnership.DoNotTransfer);
@@ -109,7 +109,7 @@ namespace FloatingSearchViews.Suggestions
 			/// <summary>
 			/// Per instance, matching the per-instance class_ref it is resolved against.
 			/// </summary>
-			IntPtr id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_pelberen_floatingsearchview_suggestions_model_SearchSuggestion_I;
+			IntPtr id_onBindSuggestion_Landroid_view_View_Landroid_widget_ImageView_Landroid_widget_TextView_Lcom_arlib_floatingsearchview_suggestions_model_SearchSuggestion_I;
 
 			/// <summary>
 			/// Resolved once per type. It is used only by Validate.

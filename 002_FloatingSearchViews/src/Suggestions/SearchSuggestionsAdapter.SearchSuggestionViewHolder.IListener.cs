@@ -11,7 +11,7 @@ namespace FloatingSearchViews.Suggestions
 			/// The last Register argument names the invoker that wraps Java implementations of the
 			/// holder's Listener.
 			/// </summary>
-			[global::Android.Runtime.Register("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener", "", "FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/SearchSuggestionViewHolder/IListenerInvoker")]
+			[global::Android.Runtime.Register("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener", "", "FloatingSearchViews.Suggestions.SearchSuggestionsAdapter/SearchSuggestionViewHolder/IListenerInvoker")]
 			public interface IListener : IJavaObject, System.IDisposable
 			{
 				/// <summary>
@@ -28,7 +28,7 @@ namespace FloatingSearchViews.Suggestions
 			/// <summary>
 			/// Lets managed code call a Java object that implements the holder's Listener.
 			/// </summary>
-			[global::Android.Runtime.Register("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener", DoNotGenerateAcw = true)]
+			[global::Android.Runtime.Register("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener", DoNotGenerateAcw = true)]
 			internal class IListenerInvoker : Java.Lang.Object, IListener
 			{
 
@@ -49,7 +49,7 @@ namespace FloatingSearchViews.Suggestions
 				private static IntPtr Validate(IntPtr handle)
 				{
 					if (!JNIEnv.IsInstanceOf(handle, java_class_ref))
-						throw new System.InvalidCastException($"Unable to convert instance of type '{JNIEnv.GetClassNameFromInstance(handle)}' to type 'com.pelberen.floatingsearchview.suggestions.SearchSuggestionsAdapter.SearchSuggestionViewHolder.Listener'.");
+						throw new System.InvalidCastException($"Unable to convert instance of type '{JNIEnv.GetClassNameFromInstance(handle)}' to type 'com.arlib.floatingsearchview.suggestions.SearchSuggestionsAdapter.SearchSuggestionViewHolder.Listener'.");
 					return handle;
 				}
 
@@ -138,7 +138,7 @@ namespace FloatingSearchViews.Suggestions
 				/// <summary>
 				/// Used only by Validate for the instance check.
 				/// </summary>
-				private static IntPtr java_class_ref = JNIEnv.FindClass("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener");
+				private static IntPtr java_class_ref = JNIEnv.FindClass("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener");
 				protected override IntPtr ThresholdClass
 				{
 					get { return this.class_ref; }

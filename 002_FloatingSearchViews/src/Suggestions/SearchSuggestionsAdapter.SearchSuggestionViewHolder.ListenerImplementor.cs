@@ -7,7 +7,7 @@ namespace FloatingSearchViews.Suggestions
 	{
 		public partial class SearchSuggestionViewHolder
 		{
-			[global::Android.Runtime.Register ("mono/com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter_SearchSuggestionViewHolder_ListenerImplementor")]
+			[global::Android.Runtime.Register ("mono/com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter_SearchSuggestionViewHolder_ListenerImplementor")]
 			internal sealed partial class IListenerImplementor : global::Java.Lang.Object, IListener {
 
 				/// <summary>
@@ -21,7 +21,7 @@ namespace FloatingSearchViews.Suggestions
 				/// </summary>
 				public IListenerImplementor (object sender)
 					: base (
-						global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter_SearchSuggestionViewHolder_ListenerImplementor", "()V"),
+						global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter_SearchSuggestionViewHolder_ListenerImplementor", "()V"),
 						JniHandleOwnership.TransferLocalRef)
 				{
 					global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");

@@ -8,7 +8,7 @@ namespace FloatingSearchViews.Suggestions
 {
     public partial class SearchSuggestionsAdapter
     {
-        [Register("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder", DoNotGenerateAcw = true)]
+        [Register("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder", DoNotGenerateAcw = true)]
         public partial class SearchSuggestionViewHolder : RecyclerView.ViewHolder
         {
             /// <summary>
@@ -117,7 +117,7 @@ namespace FloatingSearchViews.Suggestions
             /// </summary>
             internal static IntPtr java_class_handle;
 
-            internal static IntPtr class_ref => JNIEnv.FindClass("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder", ref java_class_handle);
+            internal static IntPtr class_ref => JNIEnv.FindClass("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder", ref java_class_handle);
 
             protected override IntPtr ThresholdClass => class_ref;
 
@@ -130,16 +130,16 @@ namespace FloatingSearchViews.Suggestions
             {
             }
 
-            private static IntPtr id_ctor_Landroid_view_View_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_;
+            private static IntPtr id_ctor_Landroid_view_View_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_;
 
             /// <summary>
             /// Creates the Java holder for row view v. The listener is told adapter positions for
             /// row taps and move-to-search taps.
             /// </summary>
-            [Register(".ctor", "(Landroid/view/View;Lcom/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener;)V", "")]
+            [Register(".ctor", "(Landroid/view/View;Lcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener;)V", "")]
             public unsafe SearchSuggestionViewHolder(View v, IListener listener) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
             {
-                const string signature = "(Landroid/view/View;Lcom/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener;)V";
+                const string signature = "(Landroid/view/View;Lcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$SearchSuggestionViewHolder$Listener;)V";
 
                 // Skips creation when the runtime already supplied a handle, so no second Java
                 // object is made.
@@ -160,10 +160,10 @@ namespace FloatingSearchViews.Suggestions
                     return;
                 }
 
-                if (id_ctor_Landroid_view_View_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_ == IntPtr.Zero)
-                    id_ctor_Landroid_view_View_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_ = JNIEnv.GetMethodID(class_ref, "<init>", signature);
-                SetHandle(JNIEnv.StartCreateInstance(class_ref, id_ctor_Landroid_view_View_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_, __args), JniHandleOwnership.TransferLocalRef);
-                JNIEnv.FinishCreateInstance(Handle, class_ref, id_ctor_Landroid_view_View_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_, __args);
+                if (id_ctor_Landroid_view_View_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_ == IntPtr.Zero)
+                    id_ctor_Landroid_view_View_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_ = JNIEnv.GetMethodID(class_ref, "<init>", signature);
+                SetHandle(JNIEnv.StartCreateInstance(class_ref, id_ctor_Landroid_view_View_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_, __args), JniHandleOwnership.TransferLocalRef);
+                JNIEnv.FinishCreateInstance(Handle, class_ref, id_ctor_Landroid_view_View_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_SearchSuggestionViewHolder_Listener_, __args);
             }
         }
     }

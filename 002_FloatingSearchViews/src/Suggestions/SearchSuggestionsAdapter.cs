@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 namespace FloatingSearchViews.Suggestions
 {
-    [Register("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter", DoNotGenerateAcw = true)]
+    [Register("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter", DoNotGenerateAcw = true)]
     public partial class SearchSuggestionsAdapter : RecyclerView.Adapter
     {
         /// <summary>
@@ -22,7 +22,7 @@ namespace FloatingSearchViews.Suggestions
         /// Every method ID below is resolved against this class. The name must match the Register
         /// attribute exactly, or GetMethodID will find nothing.
         /// </summary>
-        internal static IntPtr class_ref => JNIEnv.FindClass("com/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter", ref java_class_handle);
+        internal static IntPtr class_ref => JNIEnv.FindClass("com/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter", ref java_class_handle);
 
         /// <summary>
         /// ThresholdClass and ThresholdType pick the dispatch style for every call below. When the
@@ -41,17 +41,17 @@ namespace FloatingSearchViews.Suggestions
         {
         }
 
-        private static IntPtr id_ctor_Landroid_content_Context_ILcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_;
+        private static IntPtr id_ctor_Landroid_content_Context_ILcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_;
 
         /// <summary>
         /// Creates the Java adapter. The listener crosses as a Java object, so it has to be an
         /// IListener backed by a live Java handle.
         /// </summary>
-        [Register(".ctor", "(Landroid/content/Context;ILcom/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener;)V", "")]
+        [Register(".ctor", "(Landroid/content/Context;ILcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener;)V", "")]
         public unsafe SearchSuggestionsAdapter(Context context, int suggestionTextSize, IListener listener)
             : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
-            const string signature = "(Landroid/content/Context;ILcom/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener;)V";
+            const string signature = "(Landroid/content/Context;ILcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$Listener;)V";
 
             // A handle already exists when the runtime is building this wrapper for a Java-created
             // instance. Creating a second Java object here would leave the first one unwrapped.
@@ -76,13 +76,13 @@ namespace FloatingSearchViews.Suggestions
 
             // The constructor ID stays valid while the class is loaded, so it is looked up only
             // once.
-            if (id_ctor_Landroid_content_Context_ILcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_ == IntPtr.Zero)
-                id_ctor_Landroid_content_Context_ILcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_ = JNIEnv.GetMethodID(class_ref, "<init>", signature);
+            if (id_ctor_Landroid_content_Context_ILcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_ == IntPtr.Zero)
+                id_ctor_Landroid_content_Context_ILcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_ = JNIEnv.GetMethodID(class_ref, "<init>", signature);
             // Start allocates the object and Finish runs the Java constructor. The split lets
             // SetHandle register this wrapper first, so any managed callback made during
             // construction can find it.
-            SetHandle(JNIEnv.StartCreateInstance(class_ref, id_ctor_Landroid_content_Context_ILcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_, __args), JniHandleOwnership.TransferLocalRef);
-            JNIEnv.FinishCreateInstance(Handle, class_ref, id_ctor_Landroid_content_Context_ILcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_, __args);
+            SetHandle(JNIEnv.StartCreateInstance(class_ref, id_ctor_Landroid_content_Context_ILcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_, __args), JniHandleOwnership.TransferLocalRef);
+            JNIEnv.FinishCreateInstance(Handle, class_ref, id_ctor_Landroid_content_Context_ILcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_Listener_, __args);
         }
 
         /// <summary>
@@ -290,41 +290,41 @@ namespace FloatingSearchViews.Suggestions
                 JNIEnv.CallNonvirtualVoidMethod(Handle, ThresholdClass, JNIEnv.GetMethodID(ThresholdClass, "reverseList", "()V"));
         }
 
-        private static Delegate cb_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
-        private static Delegate GetSetOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_Handler()
+        private static Delegate cb_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
+        private static Delegate GetSetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_Handler()
         {
-            if (cb_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ == null)
-                cb_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ = JNINativeWrapper.CreateDelegate((Action<IntPtr, IntPtr, IntPtr>)n_SetOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_);
-            return cb_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
+            if (cb_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ == null)
+                cb_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ = JNINativeWrapper.CreateDelegate((Action<IntPtr, IntPtr, IntPtr>)n_SetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_);
+            return cb_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
         }
 
-        private static void n_SetOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native_callback)
+        private static void n_SetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native_callback)
         {
             var __this = Java.Lang.Object.GetObject<SearchSuggestionsAdapter>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             var callback = Java.Lang.Object.GetObject<IOnBindSuggestionCallback>(native_callback, JniHandleOwnership.DoNotTransfer);
             __this.SetOnBindSuggestionCallback(callback);
         }
 
-        private static IntPtr id_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
+        private static IntPtr id_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
 
         /// <summary>
         /// Hands Java a reference to the callback, which Java calls once for each row it binds.
         /// OnBindSuggestionCallbackInvoker adapts it to a .NET event.
         /// </summary>
-        [Register("setOnBindSuggestionCallback", "(Lcom/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback;)V", "GetSetOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_Handler")]
+        [Register("setOnBindSuggestionCallback", "(Lcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback;)V", "GetSetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_Handler")]
         public virtual unsafe void SetOnBindSuggestionCallback(IOnBindSuggestionCallback callback)
         {
-            const string signature = "(Lcom/pelberen/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback;)V";
+            const string signature = "(Lcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback;)V";
 
-            if (id_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ == IntPtr.Zero)
-                id_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ = JNIEnv.GetMethodID(class_ref, "setOnBindSuggestionCallback", signature);
+            if (id_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ == IntPtr.Zero)
+                id_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ = JNIEnv.GetMethodID(class_ref, "setOnBindSuggestionCallback", signature);
 
             JValue* __args = stackalloc JValue[1];
             // The callback must be a Java-backed object, because only its handle is passed across.
             __args[0] = new JValue(callback);
 
             if (GetType() == ThresholdType)
-                JNIEnv.CallVoidMethod(Handle, id_setOnBindSuggestionCallback_Lcom_pelberen_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_, __args);
+                JNIEnv.CallVoidMethod(Handle, id_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_, __args);
             else
                 JNIEnv.CallNonvirtualVoidMethod(Handle, ThresholdClass, JNIEnv.GetMethodID(ThresholdClass, "setOnBindSuggestionCallback", signature), __args);
         }

@@ -19,12 +19,12 @@ namespace FloatingSearchViews.Utils.Views {
     /// class must already ship with the app. FindClass fails at the first use of class_ref if it is
     /// missing.
     /// </summary>
-    [global::Android.Runtime.Register ("com/pelberen/floatingsearchview/util/view/MenuView", DoNotGenerateAcw=true)]
+    [global::Android.Runtime.Register ("com/arlib/floatingsearchview/util/view/MenuView", DoNotGenerateAcw=true)]
     public class MenuView : LinearLayout {
         internal static IntPtr java_class_handle;
         internal static IntPtr class_ref {
             get {
-                return JNIEnv.FindClass ("com/pelberen/floatingsearchview/util/view/MenuView", ref java_class_handle);
+                return JNIEnv.FindClass ("com/arlib/floatingsearchview/util/view/MenuView", ref java_class_handle);
             }
         }
 
@@ -301,35 +301,35 @@ namespace FloatingSearchViews.Utils.Views {
             JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMenuCallback", "(Landroid/support/v7/view/menu/MenuBuilder$Callback;)V"), __args);
         }
 
-        static Delegate cb_setOnVisibleWidthChanged_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_;
-        static Delegate GetSetOnVisibleWidthChangedListener_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_Handler ()
+        static Delegate cb_setOnVisibleWidthChanged_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_;
+        static Delegate GetSetOnVisibleWidthChangedListener_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_Handler ()
         {
-            if (cb_setOnVisibleWidthChanged_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ == null)
-                cb_setOnVisibleWidthChanged_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnVisibleWidthChangedListener_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_);
-            return cb_setOnVisibleWidthChanged_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_;
+            if (cb_setOnVisibleWidthChanged_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ == null)
+                cb_setOnVisibleWidthChanged_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnVisibleWidthChangedListener_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_);
+            return cb_setOnVisibleWidthChanged_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_;
         }
 
-        static void n_SetOnVisibleWidthChangedListener_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
+        static void n_SetOnVisibleWidthChangedListener_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
         {
             global::FloatingSearchViews.Utils.Views.MenuView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.Utils.Views.MenuView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::FloatingSearchViews.Utils.Views.MenuView.IOnVisibleWidthChangedListener listener = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.Utils.Views.MenuView.IOnVisibleWidthChangedListener> (native_listener, JniHandleOwnership.DoNotTransfer);
             __this.SetOnVisibleWidthChangedListener (listener);
         }
 
-        static IntPtr id_setOnVisibleWidthChanged_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_;
-        [Register("setOnVisibleWidthChanged", "(Lcom/pelberen/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener;)V", "GetSetOnVisibleWidthChangedListener_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_Handler")]
+        static IntPtr id_setOnVisibleWidthChanged_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_;
+        [Register("setOnVisibleWidthChanged", "(Lcom/arlib/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener;)V", "GetSetOnVisibleWidthChangedListener_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_Handler")]
         public virtual unsafe void SetOnVisibleWidthChangedListener (global::FloatingSearchViews.Utils.Views.MenuView.IOnVisibleWidthChangedListener listener)
         {
-            if (id_setOnVisibleWidthChanged_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ == IntPtr.Zero)
-                id_setOnVisibleWidthChanged_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ = JNIEnv.GetMethodID (class_ref, "setOnVisibleWidthChanged", "(Lcom/pelberen/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener;)V");
+            if (id_setOnVisibleWidthChanged_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ == IntPtr.Zero)
+                id_setOnVisibleWidthChanged_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_ = JNIEnv.GetMethodID (class_ref, "setOnVisibleWidthChanged", "(Lcom/arlib/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener;)V");
             JValue* __args = stackalloc JValue [1];
             // Passing null detaches the Java listener; the event's remove accessor relies on this.
             __args [0] = new JValue (listener);
             if (GetType () == ThresholdType) {
-                JNIEnv.CallVoidMethod (Handle, id_setOnVisibleWidthChanged_Lcom_pelberen_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_, __args);
+                JNIEnv.CallVoidMethod (Handle, id_setOnVisibleWidthChanged_Lcom_arlib_floatingsearchview_util_view_MenuView_OnVisibleWidthChangedListener_, __args);
                 return;
             }
-            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnVisibleWidthChanged", "(Lcom/pelberen/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener;)V"), __args);
+            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnVisibleWidthChanged", "(Lcom/arlib/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener;)V"), __args);
         }
 
         static Delegate cb_setOverflowColor_I;
@@ -426,18 +426,18 @@ namespace FloatingSearchViews.Utils.Views {
         /// The invoker named here wraps Java objects that implement the interface but have no
         /// managed peer.
         /// </summary>
-        [global::Android.Runtime.Register ("com/pelberen/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener", "", "FloatingSearchViews.Utils.Views.MenuView/IOnVisibleWidthChangedListenerInvoker")]
+        [global::Android.Runtime.Register ("com/arlib/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener", "", "FloatingSearchViews.Utils.Views.MenuView/IOnVisibleWidthChangedListenerInvoker")]
         public interface IOnVisibleWidthChangedListener : global::Android.Runtime.IJavaObject, global::System.IDisposable {
             [Android.Runtime.Register("onItemsMenuVisibleWidthChanged", "(I)V", "GetOnItemsMenuVisibleWidthChanged_IHandler:FloatingSearchViews.Utils.Views.MenuView/IOnVisibleWidthChangedListenerInvoker, FloatingSearchView")]
             void OnItemsMenuVisibleWidthChanged (int newVisibleWidth);
         }
 
-        [global::Android.Runtime.Register ("com/pelberen/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener", DoNotGenerateAcw=true)]
+        [global::Android.Runtime.Register ("com/arlib/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener", DoNotGenerateAcw=true)]
         internal class IOnVisibleWidthChangedListenerInvoker : global::Java.Lang.Object, IOnVisibleWidthChangedListener {
             /// <summary>
             /// Used only by Validate for the instance-of check.
             /// </summary>
-            static IntPtr java_class_ref = JNIEnv.FindClass ("com/pelberen/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener");
+            static IntPtr java_class_ref = JNIEnv.FindClass ("com/arlib/floatingsearchview/util/view/MenuView$OnVisibleWidthChangedListener");
 
             protected override IntPtr ThresholdClass {
                 get { return class_ref; }
@@ -463,7 +463,7 @@ namespace FloatingSearchViews.Utils.Views {
                 // interface.
                 if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
                     throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.", 
-                                JNIEnv.GetClassNameFromInstance (handle), "com.pelberen.floatingsearchview.util.view.MenuView.OnVisibleWidthChangedListener"));
+                                JNIEnv.GetClassNameFromInstance (handle), "com.arlib.floatingsearchview.util.view.MenuView.OnVisibleWidthChangedListener"));
                 return handle;
             }
     
@@ -546,14 +546,14 @@ namespace FloatingSearchViews.Utils.Views {
         /// Only this sealed type is registered with its own Java class. Java holds instances of it
         /// as the listener and calls OnItemsMenuVisibleWidthChanged on it.
         /// </summary>
-        [global::Android.Runtime.Register ("mono/com/pelberen/floatingsearchview/util/view/MenuView_OnVisibleWidthChangedListenerImplementor")]
+        [global::Android.Runtime.Register ("mono/com/arlib/floatingsearchview/util/view/MenuView_OnVisibleWidthChangedListenerImplementor")]
         internal sealed class IOnVisibleWidthChangedListenerImplementor : global::Java.Lang.Object, IOnVisibleWidthChangedListener {
 
             object sender;
 
             public IOnVisibleWidthChangedListenerImplementor (object sender)
                 : base (
-                    global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/pelberen/floatingsearchview/util/view/MenuView_OnVisibleWidthChangedListenerImplementor", "()V"),
+                    global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/arlib/floatingsearchview/util/view/MenuView_OnVisibleWidthChangedListenerImplementor", "()V"),
                     JniHandleOwnership.TransferLocalRef)
             {
                 // Completes the Java construction only after the base constructor has bound the
