@@ -1,449 +1,353 @@
 using System;
 using Android.Runtime;
+using FloatingSearchViews.Suggestions;
 
-namespace FloatingSearchViews
-{
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']"
-	[global::Android.Runtime.Register ("com/arlib/floatingsearchview/FloatingSearchView", DoNotGenerateAcw=true)]
+namespace FloatingSearchViews {
+
 	public partial class FloatingSearchView : global::Android.Widget.FrameLayout {
 
-#pragma warning disable 0169
 		/// <summary>
-		/// Invoked from Java when a managed subclass overrides setMenuItemIconColor. It wraps the
-		/// Java peer, then calls the managed virtual method.
+		/// Filled by the first read of class_ref and reused after that.
 		/// </summary>
-		static void n_SetMenuItemIconColor_I (IntPtr jnienv, IntPtr native__this, int color)
+		internal static IntPtr java_class_handle;
+		internal static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/arlib/floatingsearchview/FloatingSearchView", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (FloatingSearchView); }
+		}
+
+		/// <summary>
+		/// Used by the runtime to wrap a Java instance that already exists.
+		/// </summary>
+		protected FloatingSearchView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		static IntPtr id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_;
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/constructor[@name='FloatingSearchView' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='android.util.AttributeSet']]"
+		/// <summary>
+		/// The constructor a layout inflater calls. A managed subclass gets a Java object of its own type, so
+		/// Java calls reach its overrides.
+		/// </summary>
+		[Register (".ctor", "(Landroid/content/Context;Landroid/util/AttributeSet;)V", "")]
+		public unsafe FloatingSearchView (global::Android.Content.Context context, global::Android.Util.IAttributeSet attrs)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			// DoNotTransfer leaves the JNI reference owned by the caller. This frame must not
-			// delete it, and the wrapper it returns must not take it over.
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			// The call is virtual, so a managed override runs. That override's base call is routed
-			// back to Java through the nonvirtual branch of SetMenuItemIconColor.
-			__this.SetMenuItemIconColor (color);
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				return;
+
+			JValue* __args = stackalloc JValue [2];
+			__args [0] = new JValue (context);
+			__args [1] = new JValue (attrs);
+			if (((object) this).GetType () != typeof (FloatingSearchView)) {
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Landroid/util/AttributeSet;)V", __args),
+						JniHandleOwnership.TransferLocalRef);
+				global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Landroid/util/AttributeSet;)V", __args);
+				return;
+			}
+
+			if (id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_ == IntPtr.Zero)
+				id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Landroid/util/AttributeSet;)V");
+			SetHandle (
+					global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_, __args),
+					JniHandleOwnership.TransferLocalRef);
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_, __args);
+		}
+
+		/// <summary>
+		/// Method IDs, each looked up on first use and cached.
+		/// </summary>
+		static IntPtr id_setMenuItemIconColor_I;
+		static IntPtr id_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
+		static IntPtr id_setOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_;
+		static IntPtr id_setOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_;
+		static IntPtr id_setOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_;
+		static IntPtr id_setOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_;
+		static IntPtr id_setOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_;
+		static IntPtr id_setOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_;
+		static IntPtr id_setOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_;
+		static IntPtr id_setOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_;
+		static IntPtr id_setQueryTextColor_I;
+		static IntPtr id_setQueryTextSize_I;
+		static IntPtr id_setSearchBarTitle_Ljava_lang_CharSequence_;
+		static IntPtr id_setSearchFocusable_Z;
+		static IntPtr id_setSearchFocused_Z;
+		static IntPtr id_setSearchHint_Ljava_lang_String_;
+		static IntPtr id_setSearchText_Ljava_lang_CharSequence_;
+		static IntPtr id_setShowMoveUpSuggestion_Z;
+		static IntPtr id_setShowSearchKey_Z;
+		static IntPtr id_setSuggestionRightIconColor_I;
+		static IntPtr id_setSuggestionsAnimDuration_J;
+		static IntPtr id_setSuggestionsTextColor_I;
+		static IntPtr id_setViewTextColor_I;
+		static IntPtr id_showProgress;
+		static IntPtr id_swapSuggestions_Ljava_util_List_;
+
+		/// <summary>
+		/// Delegate caches for the Java-to-managed override path, kept referenced while Java may call them.
+		/// </summary>
+		static Delegate cb_setMenuItemIconColor_I;
+		static Delegate cb_setQueryTextSize_I;
+		static Delegate cb_setSearchBarTitle_Ljava_lang_CharSequence_;
+		static Delegate cb_setSearchFocusable_Z;
+		static Delegate cb_setSearchFocused_Z;
+		static Delegate cb_setSearchHint_Ljava_lang_String_;
+		static Delegate cb_setSearchText_Ljava_lang_CharSequence_;
+		static Delegate cb_setShowMoveUpSuggestion_Z;
+		static Delegate cb_setShowSearchKey_Z;
+		static Delegate cb_setSuggestionRightIconColor_I;
+		static Delegate cb_setSuggestionsAnimDuration_J;
+		static Delegate cb_setSuggestionsTextColor_I;
+		static Delegate cb_setViewTextColor_I;
+		static Delegate cb_showProgress;
+		static Delegate cb_swapSuggestions_Ljava_util_List_;
+
+#pragma warning disable 0169
+		static Delegate GetSetMenuItemIconColor_IHandler ()
+		{
+			if (cb_setMenuItemIconColor_I == null)
+				cb_setMenuItemIconColor_I = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, int>) n_SetMenuItemIconColor_I);
+			return cb_setMenuItemIconColor_I;
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setMenuItemIconColor' and count(parameter)=1 and parameter[1][@type='int']]"
-		[Register ("setMenuItemIconColor", "(I)V", "GetSetMenuItemIconColor_IHandler")]
-		public virtual unsafe void SetMenuItemIconColor (int color)
+		static Delegate cb_clearQuery;
+#pragma warning disable 0169
+		static Delegate GetClearQueryHandler ()
 		{
-			// Lazy lookup. The result is stored only after the first successful GetMethodID, so
-			// every later call skips the JNI lookup.
-			if (id_setMenuItemIconColor_I == IntPtr.Zero)
-				id_setMenuItemIconColor_I = JNIEnv.GetMethodID (class_ref, "setMenuItemIconColor", "(I)V");
-			// stackalloc keeps the argument array on the stack for the duration of the call only.
-			// Its size, 1, must equal the parameter count in the "(I)V" signature.
-			JValue* __args = stackalloc JValue [1];
-			// A Java int is 32 bits, so the colour passes as-is. A packed ARGB value such as
-			// 0xFF00FF00 becomes the negative int -16711936, and no conversion is needed.
-			__args [0] = new JValue (color);
-			// Picking the call form by runtime type prevents infinite recursion. When this object
-			// is exactly the bound type, a normal virtual call reaches the Java implementation.
-			// When it is a managed subclass, a virtual call could dispatch back into a managed
-			// override that calls base, so the nonvirtual call pins dispatch to the Java class's
-			// own method.
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setMenuItemIconColor_I, __args);
+			if (cb_clearQuery == null)
+				cb_clearQuery = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_ClearQuery);
+			return cb_clearQuery;
+		}
+
+		static void n_ClearQuery (IntPtr jnienv, IntPtr native__this)
+		{
+			FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.ClearQuery ();
+		}
+#pragma warning restore 0169
+
+		static IntPtr id_clearQuery;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='clearQuery' and count(parameter)=0]"
+		[Register ("clearQuery", "()V", "GetClearQueryHandler")]
+		public virtual void ClearQuery ()
+		{
+			if (id_clearQuery == IntPtr.Zero)
+				id_clearQuery = JNIEnv.GetMethodID (class_ref, "clearQuery", "()V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod  (Handle, id_clearQuery);
 			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMenuItemIconColor", "(I)V"), __args);
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "clearQuery", "()V"));
 		}
 
-		/// <summary>
-		/// Cached marshalling delegate for the Java-to-managed override path. It is stored in a
-		/// static field so the delegate stays reachable while native code may still call through
-		/// it, and so it is built at most once.
-		/// </summary>
-		static Delegate cb_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
+		static Delegate cb_getQuery;
 #pragma warning disable 0169
-		/// <summary>
-		/// Handler whose name matches the third argument of the Register attribute on
-		/// SetOnBindSuggestionCallback; the two must change together. It creates the delegate
-		/// lazily on first request and afterwards returns the same instance. The null check is not
-		/// locked, so two threads racing on first use may each build a delegate, and the last write
-		/// wins.
-		/// </summary>
-		static Delegate GetSetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_Handler ()
+		static Delegate GetGetQueryHandler ()
 		{
-			if (cb_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ == null)
-				cb_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_);
-			return cb_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_;
+			if (cb_getQuery == null)
+				cb_getQuery = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr>) n_GetQuery);
+			return cb_getQuery;
 		}
 
-		/// <summary>
-		/// Entry point from Java when a managed subclass overrides setOnBindSuggestionCallback. It
-		/// resolves both handles to managed objects and dispatches virtually, so the override runs.
-		/// </summary>
-		static void n_SetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native__callback)
+		static IntPtr n_GetQuery (IntPtr jnienv, IntPtr native__this)
 		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			// The callback handle is also fetched with DoNotTransfer because the Java caller still
-			// owns the reference. A null handle from Java gives a null callback here, and that
-			// null is passed straight on to the setter.
-			global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback callback = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback> (native__callback, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnBindSuggestionCallback (callback);
+			FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			return JNIEnv.NewString (__this.Query);
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnBindSuggestionCallback' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.suggestions.SearchSuggestionsAdapter.OnBindSuggestionCallback']]"
-		[Register ("setOnBindSuggestionCallback", "(Lcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback;)V", "GetSetOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_Handler")]
-		public virtual unsafe void SetOnBindSuggestionCallback (global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback callback)
+		static IntPtr id_getQuery;
+		/// <summary>
+		/// The text in the search box. Each read is one call into Java; nothing is cached here.
+		/// </summary>
+		public virtual string Query {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='getQuery' and count(parameter)=0]"
+			[Register ("getQuery", "()Ljava/lang/String;", "GetGetQueryHandler")]
+			get {
+				if (id_getQuery == IntPtr.Zero)
+					id_getQuery = JNIEnv.GetMethodID (class_ref, "getQuery", "()Ljava/lang/String;");
+				if (GetType () == ThresholdType)
+					return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getQuery), JniHandleOwnership.TransferLocalRef);
+				else
+					return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getQuery", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		static Delegate cb_hideProgress;
+#pragma warning disable 0169
+		static Delegate GetHideProgressHandler ()
 		{
-			// The method ID is looked up once and cached in id_ fields that are declared in
-			// another part of this partial class. The looked-up name and the JNI signature must
-			// match the Java method exactly, or GetMethodID fails at runtime.
-			if (id_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ == IntPtr.Zero)
-				id_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_ = JNIEnv.GetMethodID (class_ref, "setOnBindSuggestionCallback", "(Lcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback;)V");
-			JValue* __args = stackalloc JValue [1];
-			// JValue wraps the handle of the managed peer. A null callback becomes a null Java
-			// reference.
-			__args [0] = new JValue (callback);
-			// Same dispatch rule as the other setters: the virtual call is used only when the
-			// runtime type matches ThresholdType exactly. For subclasses the nonvirtual call
-			// targets ThresholdClass so a managed override that calls base does not loop back into
-			// itself.
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnBindSuggestionCallback_Lcom_arlib_floatingsearchview_suggestions_SearchSuggestionsAdapter_OnBindSuggestionCallback_, __args);
+			if (cb_hideProgress == null)
+				cb_hideProgress = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_HideProgress);
+			return cb_hideProgress;
+		}
+
+		static void n_HideProgress (IntPtr jnienv, IntPtr native__this)
+		{
+			FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.HideProgress ();
+		}
+#pragma warning restore 0169
+
+		static IntPtr id_hideProgress;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='hideProgress' and count(parameter)=0]"
+		[Register ("hideProgress", "()V", "GetHideProgressHandler")]
+		public virtual void HideProgress ()
+		{
+			if (id_hideProgress == IntPtr.Zero)
+				id_hideProgress = JNIEnv.GetMethodID (class_ref, "hideProgress", "()V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod  (Handle, id_hideProgress);
 			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnBindSuggestionCallback", "(Lcom/arlib/floatingsearchview/suggestions/SearchSuggestionsAdapter$OnBindSuggestionCallback;)V"), __args);
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "hideProgress", "()V"));
 		}
 
-		/// <summary>
-		/// Static delegate cache for the clear-search-action override path. It follows the same
-		/// lifetime rule as the other cb_ fields: it must stay referenced while Java can call it.
-		/// </summary>
-		static Delegate cb_setOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_;
+		static Delegate cb_clearFocus;
 #pragma warning disable 0169
-		/// <summary>
-		/// The Register attribute refers to this handler by name, so renaming it breaks the
-		/// override registration.
-		/// </summary>
-		static Delegate GetSetOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_Handler ()
+		static Delegate GetClearFocusHandler ()
 		{
-			if (cb_setOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_ == null)
-				cb_setOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_);
-			return cb_setOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_;
+			if (cb_clearFocus == null)
+				cb_clearFocus = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_ClearFocus);
+			return cb_clearFocus;
 		}
 
-		static void n_SetOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
+		static void n_ClearFocus (IntPtr jnienv, IntPtr native__this)
 		{
-			// Both handles are borrowed under DoNotTransfer and are never released here.
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::FloatingSearchViews.FloatingSearchView.IOnClearSearchActionListener listener = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView.IOnClearSearchActionListener> (native_listener, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnClearSearchActionListener (listener);
+			FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.ClearFocus ();
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnClearSearchActionListener' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.FloatingSearchView.OnClearSearchActionListener']]"
-		[Register ("setOnClearSearchActionListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnClearSearchActionListener;)V", "GetSetOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_Handler")]
-		public virtual unsafe void SetOnClearSearchActionListener (global::FloatingSearchViews.FloatingSearchView.IOnClearSearchActionListener listener)
+		static IntPtr id_clearFocus;
+		/// <summary>
+		/// Clearing the view's focus takes it from the search box, so the bar's focus listener hears of it.
+		/// </summary>
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='clearFocus' and count(parameter)=0]"
+		[Register ("clearFocus", "()V", "GetClearFocusHandler")]
+		public override void ClearFocus ()
 		{
-			// The JNI signature names the nested Java type using the $ separator. It must stay
-			// identical to the one in the Register attribute.
-			if (id_setOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_ == IntPtr.Zero)
-				id_setOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_ = JNIEnv.GetMethodID (class_ref, "setOnClearSearchActionListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnClearSearchActionListener;)V");
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (listener);
-			// A subclass takes the nonvirtual path so the Java base implementation runs without
-			// re-entering managed overrides.
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnClearSearchActionListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnClearSearchActionListener_, __args);
+			if (id_clearFocus == IntPtr.Zero)
+				id_clearFocus = JNIEnv.GetMethodID (class_ref, "clearFocus", "()V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod  (Handle, id_clearFocus);
 			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnClearSearchActionListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnClearSearchActionListener;)V"), __args);
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "clearFocus", "()V"));
 		}
 
 		/// <summary>
-		/// Delegate cache for overrides of setOnFocusChangeListener.
+		/// The implementors behind the events, held weakly; the Java side's reference keeps each alive.
 		/// </summary>
-		static Delegate cb_setOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_;
-#pragma warning disable 0169
-		static Delegate GetSetOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_Handler ()
+		WeakReference weak_implementor_SetOnBindSuggestionCallback;
+		WeakReference weak_implementor_SetOnClearSearchActionListener;
+		WeakReference weak_implementor_SetOnFocusChangeListener;
+		WeakReference weak_implementor_SetOnQueryChangeListener;
+		WeakReference weak_implementor_SetOnSearchListener;
+
+		/// <summary>
+		/// Raised for each suggestion row Java binds: its views, the suggestion and its position.
+		/// </summary>
+		public event EventHandler<global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.BindSuggestionEventArgs> BindSuggestion {
+			add {
+				global::Java.Interop.EventHelper.AddEventHandler<global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback, global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.OnBindSuggestionCallbackInvoker>(
+						ref weak_implementor_SetOnBindSuggestionCallback,
+						__CreateOnBindSuggestionCallbackInvoker,
+						SetOnBindSuggestionCallback,
+						__h => __h.Handler += value);
+			}
+			remove {
+				global::Java.Interop.EventHelper.RemoveEventHandler<global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.IOnBindSuggestionCallback, global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.OnBindSuggestionCallbackInvoker> (
+						ref weak_implementor_SetOnBindSuggestionCallback,
+						__v => __v.Handler == null,
+						__v => SetOnBindSuggestionCallback (null),
+						__h => __h.Handler -= value);
+			}
+		}
+
+		global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.OnBindSuggestionCallbackInvoker __CreateOnBindSuggestionCallbackInvoker ()
 		{
-			if (cb_setOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_ == null)
-				cb_setOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_);
-			return cb_setOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_;
+			return new global::FloatingSearchViews.Suggestions.SearchSuggestionsAdapter.OnBindSuggestionCallbackInvoker (this);
 		}
 
 		/// <summary>
-		/// Called by Java for managed overrides. The listener may be null when Java clears it.
+		/// Raised by the focus-change listener's onFocusCleared, on the same implementor as Focus.
 		/// </summary>
-		static void n_SetOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
-		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListener listener = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListener> (native_listener, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnFocusChangeListener (listener);
+		public event global::System.EventHandler FocusCleared {
+			add {
+				global::Java.Interop.EventHelper.AddEventHandler<global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListener, global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListenerImplementor>(
+						ref weak_implementor_SetOnFocusChangeListener,
+						__CreateIOnFocusChangeListenerImplementor,
+						SetOnFocusChangeListener,
+						__h => __h.OnFocusClearedHandler += value);
+			}
+			remove {
+				global::Java.Interop.EventHelper.RemoveEventHandler<global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListener, global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListenerImplementor> (
+						ref weak_implementor_SetOnFocusChangeListener,
+						global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListenerImplementor.__IsEmpty,
+						__v => SetOnFocusChangeListener (null),
+						__h => __h.OnFocusClearedHandler -= value);
+			}
 		}
-#pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnFocusChangeListener' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.FloatingSearchView.OnFocusChangeListener']]"
-		[Register ("setOnFocusChangeListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnFocusChangeListener;)V", "GetSetOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_Handler")]
-		public virtual unsafe void SetOnFocusChangeListener (global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListener listener)
+		global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListenerImplementor __CreateIOnFocusChangeListenerImplementor ()
 		{
-			// The setOnFocusChangeListener ID is cached after the first lookup against class_ref.
-			if (id_setOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_ == IntPtr.Zero)
-				id_setOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_ = JNIEnv.GetMethodID (class_ref, "setOnFocusChangeListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnFocusChangeListener;)V");
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (listener);
-			// Exact type match uses virtual dispatch; otherwise a nonvirtual call is made through
-			// ThresholdClass.
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnFocusChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnFocusChangeListener_, __args);
-			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnFocusChangeListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnFocusChangeListener;)V"), __args);
+			return new global::FloatingSearchViews.FloatingSearchView.IOnFocusChangeListenerImplementor (this);
 		}
 
 		/// <summary>
-		/// Delegate cache for home-action click listener overrides.
+		/// Raised with the old and new text each time the query changes.
 		/// </summary>
-		static Delegate cb_setOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_;
-#pragma warning disable 0169
-		static Delegate GetSetOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_Handler ()
+		public event EventHandler<QueryChangeEventArgs> QueryChange {
+			add {
+				global::Java.Interop.EventHelper.AddEventHandler<global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListener, global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListenerImplementor>(
+						ref weak_implementor_SetOnQueryChangeListener,
+						__CreateIOnQueryChangeListenerImplementor,
+						SetOnQueryChangeListener,
+						__h => __h.Handler += value);
+			}
+			remove {
+				global::Java.Interop.EventHelper.RemoveEventHandler<global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListener, global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListenerImplementor> (
+						ref weak_implementor_SetOnQueryChangeListener,
+						global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListenerImplementor.__IsEmpty,
+						__v => SetOnQueryChangeListener (null),
+						__h => __h.Handler -= value);
+			}
+		}
+
+		global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListenerImplementor __CreateIOnQueryChangeListenerImplementor ()
 		{
-			if (cb_setOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_ == null)
-				cb_setOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_);
-			return cb_setOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_;
+			return new global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListenerImplementor (this);
 		}
 
 		/// <summary>
-		/// Java-to-managed bridge for setOnHomeActionClickListener overrides.
+		/// Raised by the search listener's onSuggestionClicked with the suggestion picked.
 		/// </summary>
-		static void n_SetOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
-		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::FloatingSearchViews.FloatingSearchView.IOnHomeActionClickListener listener = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView.IOnHomeActionClickListener> (native_listener, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnHomeActionClickListener (listener);
-		}
-#pragma warning restore 0169
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnHomeActionClickListener' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.FloatingSearchView.OnHomeActionClickListener']]"
-		[Register ("setOnHomeActionClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnHomeActionClickListener;)V", "GetSetOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_Handler")]
-		public virtual unsafe void SetOnHomeActionClickListener (global::FloatingSearchViews.FloatingSearchView.IOnHomeActionClickListener listener)
-		{
-			// One-time method ID lookup; the signature must match the Register attribute.
-			if (id_setOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_ == IntPtr.Zero)
-				id_setOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_ = JNIEnv.GetMethodID (class_ref, "setOnHomeActionClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnHomeActionClickListener;)V");
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (listener);
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnHomeActionClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnHomeActionClickListener_, __args);
-			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnHomeActionClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnHomeActionClickListener;)V"), __args);
+		public event EventHandler<SuggestionClickedEventArgs> SuggestionClicked {
+			add {
+				global::Java.Interop.EventHelper.AddEventHandler<global::FloatingSearchViews.FloatingSearchView.IOnSearchListener, global::FloatingSearchViews.FloatingSearchView.IOnSearchListenerImplementor>(
+						ref weak_implementor_SetOnSearchListener,
+						__CreateIOnSearchListenerImplementor,
+						SetOnSearchListener,
+						__h => __h.OnSuggestionClickedHandler += value);
+			}
+			remove {
+				global::Java.Interop.EventHelper.RemoveEventHandler<global::FloatingSearchViews.FloatingSearchView.IOnSearchListener, global::FloatingSearchViews.FloatingSearchView.IOnSearchListenerImplementor> (
+						ref weak_implementor_SetOnSearchListener,
+						global::FloatingSearchViews.FloatingSearchView.IOnSearchListenerImplementor.__IsEmpty,
+						__v => SetOnSearchListener (null),
+						__h => __h.OnSuggestionClickedHandler -= value);
+			}
 		}
 
-		/// <summary>
-		/// Delegate cache for left-menu click listener overrides.
-		/// </summary>
-		static Delegate cb_setOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_;
-#pragma warning disable 0169
-		static Delegate GetSetOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_Handler ()
+		global::FloatingSearchViews.FloatingSearchView.IOnSearchListenerImplementor __CreateIOnSearchListenerImplementor ()
 		{
-			if (cb_setOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_ == null)
-				cb_setOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_);
-			return cb_setOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_;
+			return new global::FloatingSearchViews.FloatingSearchView.IOnSearchListenerImplementor (this);
 		}
-
-		/// <summary>
-		/// Java-to-managed bridge; the handles are borrowed, not owned.
-		/// </summary>
-		static void n_SetOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
-		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::FloatingSearchViews.FloatingSearchView.IOnLeftMenuClickListener listener = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView.IOnLeftMenuClickListener> (native_listener, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnLeftMenuClickListener (listener);
-		}
-#pragma warning restore 0169
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnLeftMenuClickListener' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.FloatingSearchView.OnLeftMenuClickListener']]"
-		[Register ("setOnLeftMenuClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnLeftMenuClickListener;)V", "GetSetOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_Handler")]
-		public virtual unsafe void SetOnLeftMenuClickListener (global::FloatingSearchViews.FloatingSearchView.IOnLeftMenuClickListener listener)
-		{
-			// Cached lookup of setOnLeftMenuClickListener.
-			if (id_setOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_ == IntPtr.Zero)
-				id_setOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_ = JNIEnv.GetMethodID (class_ref, "setOnLeftMenuClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnLeftMenuClickListener;)V");
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (listener);
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnLeftMenuClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnLeftMenuClickListener_, __args);
-			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnLeftMenuClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnLeftMenuClickListener;)V"), __args);
-		}
-
-		/// <summary>
-		/// Delegate cache for menu item click listener overrides.
-		/// </summary>
-		static Delegate cb_setOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_;
-#pragma warning disable 0169
-		static Delegate GetSetOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_Handler ()
-		{
-			if (cb_setOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_ == null)
-				cb_setOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_);
-			return cb_setOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_;
-		}
-
-		/// <summary>
-		/// Java-to-managed bridge for setOnMenuItemClickListener overrides.
-		/// </summary>
-		static void n_SetOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
-		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::FloatingSearchViews.FloatingSearchView.IOnMenuItemClickListener listener = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView.IOnMenuItemClickListener> (native_listener, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnMenuItemClickListener (listener);
-		}
-#pragma warning restore 0169
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnMenuItemClickListener' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.FloatingSearchView.OnMenuItemClickListener']]"
-		[Register ("setOnMenuItemClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnMenuItemClickListener;)V", "GetSetOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_Handler")]
-		public virtual unsafe void SetOnMenuItemClickListener (global::FloatingSearchViews.FloatingSearchView.IOnMenuItemClickListener listener)
-		{
-			// Cached lookup; the nested type in the signature uses $.
-			if (id_setOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_ == IntPtr.Zero)
-				id_setOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_ = JNIEnv.GetMethodID (class_ref, "setOnMenuItemClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnMenuItemClickListener;)V");
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (listener);
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnMenuItemClickListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnMenuItemClickListener_, __args);
-			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnMenuItemClickListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnMenuItemClickListener;)V"), __args);
-		}
-
-		/// <summary>
-		/// Delegate cache for query change listener overrides.
-		/// </summary>
-		static Delegate cb_setOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_;
-#pragma warning disable 0169
-		static Delegate GetSetOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_Handler ()
-		{
-			if (cb_setOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_ == null)
-				cb_setOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_);
-			return cb_setOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_;
-		}
-
-		/// <summary>
-		/// Java-to-managed bridge for setOnQueryChangeListener overrides.
-		/// </summary>
-		static void n_SetOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
-		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListener listener = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListener> (native_listener, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnQueryChangeListener (listener);
-		}
-#pragma warning restore 0169
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnQueryChangeListener' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.FloatingSearchView.OnQueryChangeListener']]"
-		[Register ("setOnQueryChangeListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnQueryChangeListener;)V", "GetSetOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_Handler")]
-		public virtual unsafe void SetOnQueryChangeListener (global::FloatingSearchViews.FloatingSearchView.IOnQueryChangeListener listener)
-		{
-			// Cached lookup of setOnQueryChangeListener.
-			if (id_setOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_ == IntPtr.Zero)
-				id_setOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_ = JNIEnv.GetMethodID (class_ref, "setOnQueryChangeListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnQueryChangeListener;)V");
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (listener);
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnQueryChangeListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnQueryChangeListener_, __args);
-			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnQueryChangeListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnQueryChangeListener;)V"), __args);
-		}
-
-		/// <summary>
-		/// Delegate cache for search listener overrides.
-		/// </summary>
-		static Delegate cb_setOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_;
-#pragma warning disable 0169
-		static Delegate GetSetOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_Handler ()
-		{
-			if (cb_setOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_ == null)
-				cb_setOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_);
-			return cb_setOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_;
-		}
-
-		/// <summary>
-		/// Java-to-managed bridge for setOnSearchListener overrides.
-		/// </summary>
-		static void n_SetOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_ (IntPtr jnienv, IntPtr native__this, IntPtr native_listener)
-		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::FloatingSearchViews.FloatingSearchView.IOnSearchListener listener = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView.IOnSearchListener> (native_listener, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnSearchListener (listener);
-		}
-#pragma warning restore 0169
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnSearchListener' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.FloatingSearchView.OnSearchListener']]"
-		[Register ("setOnSearchListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnSearchListener;)V", "GetSetOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_Handler")]
-		public virtual unsafe void SetOnSearchListener (global::FloatingSearchViews.FloatingSearchView.IOnSearchListener listener)
-		{
-			// Cached lookup of setOnSearchListener.
-			if (id_setOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_ == IntPtr.Zero)
-				id_setOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_ = JNIEnv.GetMethodID (class_ref, "setOnSearchListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnSearchListener;)V");
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (listener);
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnSearchListener_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSearchListener_, __args);
-			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnSearchListener", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnSearchListener;)V"), __args);
-		}
-
-		/// <summary>
-		/// Delegate cache for suggestion list height listener overrides.
-		/// </summary>
-		static Delegate cb_setOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_;
-#pragma warning disable 0169
-		static Delegate GetSetOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_Handler ()
-		{
-			if (cb_setOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_ == null)
-				cb_setOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_SetOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_);
-			return cb_setOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_;
-		}
-
-		/// <summary>
-		/// Java-to-managed bridge. The parameter name follows the Java method's parameter.
-		/// </summary>
-		static void n_SetOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_ (IntPtr jnienv, IntPtr native__this, IntPtr native_onSuggestionsListHeightChanged)
-		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::FloatingSearchViews.FloatingSearchView.IOnSuggestionsListHeightChanged onSuggestionsListHeightChanged = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView.IOnSuggestionsListHeightChanged> (native_onSuggestionsListHeightChanged, JniHandleOwnership.DoNotTransfer);
-			__this.SetOnSuggestionsListHeightChanged (onSuggestionsListHeightChanged);
-		}
-#pragma warning restore 0169
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.arlib.floatingsearchview']/class[@name='FloatingSearchView']/method[@name='setOnSuggestionsListHeightChanged' and count(parameter)=1 and parameter[1][@type='com.arlib.floatingsearchview.FloatingSearchView.OnSuggestionsListHeightChanged']]"
-		[Register ("setOnSuggestionsListHeightChanged", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnSuggestionsListHeightChanged;)V", "GetSetOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_Handler")]
-		public virtual unsafe void SetOnSuggestionsListHeightChanged (global::FloatingSearchViews.FloatingSearchView.IOnSuggestionsListHeightChanged onSuggestionsListHeightChanged)
-		{
-			// Cached lookup of setOnSuggestionsListHeightChanged.
-			if (id_setOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_ == IntPtr.Zero)
-				id_setOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_ = JNIEnv.GetMethodID (class_ref, "setOnSuggestionsListHeightChanged", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnSuggestionsListHeightChanged;)V");
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (onSuggestionsListHeightChanged);
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setOnSuggestionsListHeightChanged_Lcom_arlib_floatingsearchview_FloatingSearchView_OnSuggestionsListHeightChanged_, __args);
-			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnSuggestionsListHeightChanged", "(Lcom/arlib/floatingsearchview/FloatingSearchView$OnSuggestionsListHeightChanged;)V"), __args);
-		}
-
-		/// <summary>
-		/// Delegate cache for setQueryTextColor overrides. Its delegate type takes an int rather
-		/// than a handle because the Java parameter is a primitive.
-		/// </summary>
-		static Delegate cb_setQueryTextColor_I;
-#pragma warning disable 0169
-		/// <summary>
-		/// The cast to Action&lt;IntPtr, IntPtr, int&gt; must match the shape of
-		/// n_SetQueryTextColor_I, or delegate creation fails.
-		/// </summary>
-		static Delegate GetSetQueryTextColor_IHandler ()
-		{
-			if (cb_setQueryTextColor_I == null)
-				cb_setQueryTextColor_I = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, int>) n_SetQueryTextColor_I);
-			return cb_setQueryTextColor_I;
-		}
-
-		/// <summary>
-		/// Java-to-managed bridge; the colour int arrives unchanged.
-		/// </summary>
-		static void n_SetQueryTextColor_I (IntPtr jnienv, IntPtr native__this, int color)
-		{
-			global::FloatingSearchViews.FloatingSearchView __this = global::Java.Lang.Object.GetObject<global::FloatingSearchViews.FloatingSearchView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			__this.SetQueryTextColor (color);
-		}
-#pragma warning restore 0169
 	}
 }
